@@ -69,7 +69,7 @@ namespace AccsDatabase
         {
             // These device types contribute relays 1 to 5; C910 contributes only relay 1, and
             // other types add nothing.
-            if (device.DeviceType == DeviceTypes._431_30A || device.DeviceType == DeviceTypes.TemperatureMonitor)
+            if (device.DeviceType == DeviceTypes.PCM || device.DeviceType == DeviceTypes.TemperatureMonitor)
             {
                 ControlModes ControlMode;
 

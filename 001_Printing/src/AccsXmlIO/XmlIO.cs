@@ -339,7 +339,7 @@ namespace AccsXmlIO
                     // FailSafeMode then keeps the buffer default.
                     if (!isHwat && !isExtDevMode)
                     {
-                        if (circuit.FailsafeMode == FailsafeModes.PowerOn)
+                        if (circuit.FailsafeMode == FailsafeModes.FailOn)
                         {
                             writer.WriteElementString("FailSafeEnable", "Power On");
                         }
@@ -529,9 +529,8 @@ namespace AccsXmlIO
 
                     if (isHwat)
                     {
-                        // Written as the enum name. The loader treats only "Y" as Single and
-                        // anything else as Double, so the two directions match only if the enum
-                        // names follow that rule.
+                        // Written as the enum name. The loader treats only "Y2" as Y2 and
+                        // anything else as R2.
                         writer.WriteElementString("HWATCableType", circuit.HwatCableType.ToString());
 
                         writer.WriteElementString("HWATPipeType", circuit.HwatPipeType.ToString());
@@ -1066,12 +1065,11 @@ namespace AccsXmlIO
                                         == TemperatureControlModes.AmbientControl;
             bool isPasc = _CircuitBuff.TemperatureControlMode
                             == TemperatureControlModes.Pasc;
-            bool isCustomMode =  _CircuitBuff.RgsmControlMode == RgsmControlModes.Manual ||
-                _CircuitBuff.RgsmControlMode == RgsmControlModes.BracketedAmbient ||
+            bool isCustomMode =  _CircuitBuff.RgsmControlMode == RgsmControlModes.BracketedAmbient ||
                 _CircuitBuff.RgsmControlMode == RgsmControlModes.ExternalDevice;
 
             // An RTD's control mode is taken from the file only when the circuit uses ambient,
-            // PASC, manual, bracketed or external control. Otherwise each RTD keeps its default
+            // PASC, bracketed or external control. Otherwise each RTD keeps its default
             // mode.
             bool isFailsafeMode = isAmbientControl || isPasc || isCustomMode;
 
@@ -1200,7 +1198,7 @@ namespace AccsXmlIO
                         case "TempUnits":
                             // Any value containing a capital F means Fahrenheit, and everything
                             // else, including "°C", means Celsius.
-                            _Database.TemperatureUnits = elementData.Contains("F") ? TemperatureUnits.Farenheit : TemperatureUnits.Celsius;
+                            _Database.TemperatureUnits = elementData.Contains("F") ? TemperatureUnits.F : TemperatureUnits.C;
                             break;
                         case "ExternalStaggerStart":
                             // A non-numeric value throws and ends the load, since only CircuitData
@@ -1318,13 +1316,13 @@ namespace AccsXmlIO
                                 }
                                 break;
                             case "FailSafeEnable":
-                                // Only the exact text "Power On" gives PowerOn, and any other text
-                                // gives PowerOff.
-                                _CircuitBuff.FailSafeMode = elementData == "Power On" ? FailsafeModes.PowerOn : FailsafeModes.PowerOff;
+                                // Only the exact text "Power On" gives FailOn, and any other text
+                                // gives FailOff.
+                                _CircuitBuff.FailSafeMode = elementData == "Power On" ? FailsafeModes.FailOn : FailsafeModes.FailOff;
                                 break;
                             case "HWATCableType":
-                                // Only "Y" means Single, and every other value means Double.
-                                _CircuitBuff.HwatCableType = elementData == "Y" ? HwatCableTypes.Single : HwatCableTypes.Double;
+                                // Only "Y2" means Y2, and every other value means R2.
+                                _CircuitBuff.HwatCableType = elementData == "Y2" ? HwatCableTypes.Y2 : HwatCableTypes.R2;
                                 break;
                             case "Voltage":
                                 switch (elementData)
@@ -1357,8 +1355,8 @@ namespace AccsXmlIO
                                 break;
                             case "HWATPipeType":
                                 // Only "Metal" means Metal, and anything else, including an empty
-                                // string, means NonMetal.
-                                _CircuitBuff.HwatPipeType = (elementData == "Metal") ? HwatPipeTypes.Metal : HwatPipeTypes.NonMetal;
+                                // string, means Plastic.
+                                _CircuitBuff.HwatPipeType = (elementData == "Metal") ? HwatPipeTypes.Metal : HwatPipeTypes.Plastic;
                                 break;
                             case "HWATAmbientTemp":
                                 _CircuitBuff.HwatAmbientTemp = Convert.ToInt32(elementData);

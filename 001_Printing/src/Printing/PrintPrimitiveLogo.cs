@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Printing
@@ -11,14 +12,14 @@ namespace Printing
     {
         public float CalculateHeight(PrintEngine engine, Graphics graphics, Rectangle elementBounds)
         {
-            Image logo = Image.FromFile(Application.StartupPath + @"\Pentair_Logo_Medium.png");
+            Image logo = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png"));
             // The height is in the image's pixels, used directly as page units.
             return logo.Height;
         }
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
-            Image logoImage = Image.FromFile(Application.StartupPath + @"\Pentair_Logo_Medium.png");
+            Image logoImage = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png"));
             Rectangle logoRectangle = new Rectangle(elementBounds.Left, (int)yPos, logoImage.Width, logoImage.Height);
             graphics.DrawImage(logoImage, logoRectangle);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-using FenlevanDatabase;
+using AccsDatabase;
 
 namespace Printing
 {

@@ -902,7 +902,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Temperature Alarm.
+        ///   Looks up a localized string similar to RtdControlMode.
         /// </summary>
         internal static string RtdModeDisplayMemberString {
             get {
@@ -911,7 +911,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 9.
+        ///   Looks up a localized string similar to RtdControlMode.
         /// </summary>
         internal static string RtdModeValueMemberString {
             get {
@@ -1048,7 +1048,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to %c%d.
+        ///   Looks up a localized string similar to ABCDE.
         /// </summary>
         internal static string TMLetters {
             get {
@@ -1057,7 +1057,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to %c%d%t.
+        ///   Looks up a localized string similar to {0} to {1}{2}.
         /// </summary>
         internal static string toolTipTemplate {
             get {
