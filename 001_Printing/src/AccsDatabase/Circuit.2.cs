@@ -108,7 +108,7 @@ namespace AccsDatabase
     /// <summary>
     /// Specifies the mode of an RTD
     /// </summary>
-    public enum RtdControlModes { AmbientControl, AmbientMonitor, LineControl, LineMonitor, ExternalControl }
+    public enum RtdControlModes { AmbientControl, AmbientMonitor, LineControl, LineMonitor, ExternalControl, EmergencyMonitor, NoFaultEmergencyMonitor }
 
     /// <summary>
     /// Specifies for FlHT the set point type

@@ -30,6 +30,11 @@ namespace RALNONO_Integrator
             get { return value; }
         }
 
+        public string EscapedValue
+        {
+            get { return value.ToString(); }
+        }
+
         /// <summary>
         /// Creates an excaped list of an enumeration that can be bound to a combo selector
         /// </summary>

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
 using AccsDatabase;
-using AccsToolkit;
 using AccsXmlIO;
 using RALNONO_Integrator.Properties;
 
@@ -18,7 +17,7 @@ namespace RALNONO_Integrator
         /// <summary>
         /// This returns the RTD modes allowed for one sensor slot (1 to 4) under an RGSM mode. The
         /// list is empty for devices other than C706 and C910, and for combinations not listed. A
-        /// C706 gives the same choices to every slot. On a C910, slots 1 and 2 share the choices,
+        /// PCM gives the same choices to every slot. On a C910, slots 1 and 2 share the choices,
         /// slot 3 gets only ExternalControl under ExternalDevice, and slot 4 always gets an empty
         /// list.
         /// </summary>
@@ -28,7 +27,7 @@ namespace RALNONO_Integrator
             ControlModes controlMode = _CurrentCircuit.ControlMode;
             DeviceTypes deviceType = GetCurrentCircuitDeviceType();
 
-            if (deviceType == DeviceTypes.C706)
+            if (deviceType == DeviceTypes.PCM)
             {
                 switch (rgsmControlMode)
                 {
@@ -225,7 +224,7 @@ namespace RALNONO_Integrator
                 }
 
                 // RtdC
-                if (device == DeviceTypes.C706 || device == DeviceTypes.TemperatureMonitor)
+                if (device == DeviceTypes.PCM || device == DeviceTypes.TemperatureMonitor)
                 {
                     cbxRtdAddrC.SelectedValue = _CurrentCircuit.RtdC.Address;
                     cbxRtdNumC.SelectedValue = _CurrentCircuit.RtdC.Number;
@@ -270,7 +269,7 @@ namespace RALNONO_Integrator
                 }
 
                 // RtdD
-                if (device == DeviceTypes.C706 || device == DeviceTypes.TemperatureMonitor)
+                if (device == DeviceTypes.PCM || device == DeviceTypes.TemperatureMonitor)
                 {
                     cbxRtdAddrD.SelectedValue = _CurrentCircuit.RtdD.Address;
                     cbxRtdNumD.SelectedValue = _CurrentCircuit.RtdD.Number;
@@ -293,7 +292,7 @@ namespace RALNONO_Integrator
                     lblRtdD.Visible = false;
                 }
 
-                if (device == DeviceTypes.C706 || device == DeviceTypes.TemperatureMonitor)
+                if (device == DeviceTypes.PCM || device == DeviceTypes.TemperatureMonitor)
                 {
                     btnDeleteRtdA.Visible = true;
                     btnDeleteRtdB.Visible = true;
@@ -528,7 +527,7 @@ namespace RALNONO_Integrator
                 cbxCircuitMode.DisplayMember = "EscapedValue";
                 cbxCircuitMode.ValueMember = "Value";
                 cbxCircuitMode.SelectedIndex = -1;
-                cbxCircuitMode.DataBindings.Add("SelectedValue", this, "_CCControlMode", false,
+                cbxCircuitMode.DataBindings.Add("SelectedValue", this, "_CCCircuitMode", false,
                                                 DataSourceUpdateMode.OnPropertyChanged);
             }
         }

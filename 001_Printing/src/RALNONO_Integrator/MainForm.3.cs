@@ -779,7 +779,7 @@ namespace RALNONO_Integrator
                 return;
 
             // continue phase
-            EltaRia.tempUnits units = _CircuitDatabase.TemperatureUnits == TemperatureUnits.F ? EltaRia.tempUnits.Fahrenheit : EltaRia.tempUnits.Celsius;
+            EltaRia.tempUnits units = _CircuitDatabase.TemperatureUnits == TemperatureUnits.F ? EltaRia.tempUnits.DegreesF : EltaRia.tempUnits.DegreesC;
             ImportExport importForm = new ImportExport(_CurrentFilePath, units) ;
             importForm.ShowDialog();
             if (importForm.LoadFile) 
