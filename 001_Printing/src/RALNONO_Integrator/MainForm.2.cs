@@ -16,7 +16,7 @@ namespace RALNONO_Integrator
 
         /// <summary>
         /// This returns the RTD modes allowed for one sensor slot (1 to 4) under an RGSM mode. The
-        /// list is empty for devices other than C706 and C910, and for combinations not listed. A
+        /// list is empty for devices other than PCM and C910, and for combinations not listed. A
         /// PCM gives the same choices to every slot. On a C910, slots 1 and 2 share the choices,
         /// slot 3 gets only ExternalControl under ExternalDevice, and slot 4 always gets an empty
         /// list.
@@ -57,7 +57,7 @@ namespace RALNONO_Integrator
                             rtdModeList.Add(new RtdModeList(RtdControlModes.LineMonitor, controlMode));
                             break;
                         case RgsmControlModes.ExternalDevice:
-                            // Unlike the C706, a C910 puts ExternalControl only on slot 3, so
+                            // Unlike the PCM, a C910 puts ExternalControl only on slot 3, so
                             // slots 1 and 2 get just LineMonitor here.
                             rtdModeList.Add(new RtdModeList(RtdControlModes.LineMonitor, controlMode));
                             break;
