@@ -658,79 +658,11 @@ namespace RALNONO_Integrator
                 // their fields.
                 if (((num == this._CurrentCircuit.Address) && (num2 == this._CurrentCircuit.RelayNumber)) && (this._CurrentCircuit.RgsmControlMode != RgsmControlModes.ExternalDevice))
                 {
-                    if (rtdLetter != RtdLetters.A)
-                    {
-                        Rtd rtd3 = this._CurrentCircuit.RtdA;
-                        this._CurrentCircuit.RtdA = this._CurrentCircuit.Rtds[(int) rtdLetter];
-                        switch (rtdLetter)
-                        {
-                            case RtdLetters.A:
-                                this._CurrentCircuit.RtdA = rtd3;
-                                break;
-
-                            case RtdLetters.B:
-                                this._CurrentCircuit.RtdB = rtd3;
-                                break;
-
-                            case RtdLetters.C:
-                                this._CurrentCircuit.RtdC = rtd3;
-                                break;
-
-                            case RtdLetters.D:
-                                this._CurrentCircuit.RtdD = rtd3;
-                                break;
-                        }
-                    }
-                    else
+                    if (rtdLetter == RtdLetters.A)
                     {
                         cbxRtdMode = this.cbxRtdModeA;
                     }
-                    // HWAT keeps its sensor mode as it is. Other modes set slot A's mode from the
-                    // circuit's control mode. LineControl is used when no case matches.
-                    if (this._CurrentCircuit.ControlMode != ControlModes.Hwat)
-                    {
-                        RtdControlModes controlMode = RtdControlModes.LineControl;
-                        switch (this._CurrentCircuit.ControlMode)
-                        {
-                            case ControlModes.FuelOil:
-                            case ControlModes.PipeFreeze:
-                                switch (this._CurrentCircuit.TemperatureControlMode)
-                                {
-                                    case TemperatureControlModes.LineControl:
-                                        controlMode = RtdControlModes.LineControl;
-                                        break;
-
-                                    case TemperatureControlModes.AmbientControl:
-                                    case TemperatureControlModes.Pasc:
-                                        controlMode = RtdControlModes.AmbientControl;
-                                        break;
-                                }
-                                break;
-
-                            case ControlModes.RoofGutter:
-                            case ControlModes.SnowMelting:
-                                switch (this._CurrentCircuit.RgsmControlMode)
-                                {
-                                    case RgsmControlModes.AmbientTemp:
-                                        controlMode = RtdControlModes.AmbientControl;
-                                        break;
-
-                                    case RgsmControlModes.ExternalDevice:
-                                        controlMode = RtdControlModes.ExternalControl;
-                                        break;
-
-                                    case RgsmControlModes.SurfaceTemp:
-                                        controlMode = RtdControlModes.LineControl;
-                                        break;
-
-                                    case RgsmControlModes.BracketedAmbient:
-                                        controlMode = RtdControlModes.AmbientControl;
-                                        break;
-                                }
-                                break;
-                        }
-                        this._CurrentCircuit.RtdA.TempControlMode = controlMode;
-                    }
+                    this.MoveOwnRtdToSlotA(this._CurrentCircuit, rtdLetter);
                     this.LoadRtdValues();
                     this.cbxRtdNumA.Focus();
                 }
@@ -752,6 +684,137 @@ namespace RALNONO_Integrator
                 // The slot A label is refreshed after any swap above.
                 this.SetRtdALabel();
             }
+        }
+
+        /// <summary>
+        /// Swaps the circuit's own sensor from the given slot into slot A, and gives slot A the
+        /// mode the circuit's control mode calls for. Used by cbxRtdNum_SelectedValueChanged for
+        /// the edited circuit and by RecalculatePrimaries for every circuit.
+        /// </summary>
+        private void MoveOwnRtdToSlotA(Circuit circuit, RtdLetters rtdLetter)
+        {
+            if (rtdLetter != RtdLetters.A)
+            {
+                Rtd rtd3 = circuit.RtdA;
+                circuit.RtdA = circuit.Rtds[(int) rtdLetter];
+                switch (rtdLetter)
+                {
+                    case RtdLetters.A:
+                        circuit.RtdA = rtd3;
+                        break;
+
+                    case RtdLetters.B:
+                        circuit.RtdB = rtd3;
+                        break;
+
+                    case RtdLetters.C:
+                        circuit.RtdC = rtd3;
+                        break;
+
+                    case RtdLetters.D:
+                        circuit.RtdD = rtd3;
+                        break;
+                }
+            }
+            // HWAT keeps its sensor mode as it is. Other modes set slot A's mode from the
+            // circuit's control mode. LineControl is used when no case matches.
+            if (circuit.ControlMode != ControlModes.Hwat)
+            {
+                RtdControlModes controlMode = RtdControlModes.LineControl;
+                switch (circuit.ControlMode)
+                {
+                    case ControlModes.FuelOil:
+                    case ControlModes.PipeFreeze:
+                        switch (circuit.TemperatureControlMode)
+                        {
+                            case TemperatureControlModes.LineControl:
+                                controlMode = RtdControlModes.LineControl;
+                                break;
+
+                            case TemperatureControlModes.AmbientControl:
+                            case TemperatureControlModes.Pasc:
+                                controlMode = RtdControlModes.AmbientControl;
+                                break;
+                        }
+                        break;
+
+                    case ControlModes.RoofGutter:
+                    case ControlModes.SnowMelting:
+                        switch (circuit.RgsmControlMode)
+                        {
+                            case RgsmControlModes.AmbientTemp:
+                                controlMode = RtdControlModes.AmbientControl;
+                                break;
+
+                            case RgsmControlModes.ExternalDevice:
+                                controlMode = RtdControlModes.ExternalControl;
+                                break;
+
+                            case RgsmControlModes.SurfaceTemp:
+                                controlMode = RtdControlModes.LineControl;
+                                break;
+
+                            case RgsmControlModes.BracketedAmbient:
+                                controlMode = RtdControlModes.AmbientControl;
+                                break;
+                        }
+                        break;
+                }
+                circuit.RtdA.TempControlMode = controlMode;
+            }
+        }
+
+        /// <summary>
+        /// The command line's load: opens the file named by _CurrentFilePath as File > Open does.
+        /// </summary>
+        internal void ImportFile()
+        {
+            this.OpenFile(this._CurrentFilePath);
+        }
+
+        /// <summary>
+        /// -backfill: every device of the list that has no circuits gets them as the device
+        /// dialog adds them, then the file is saved.
+        /// </summary>
+        internal void BackfillBuses()
+        {
+            foreach (Device device in this._CircuitDatabase.DeviceList)
+            {
+                bool hasCircuits = false;
+                foreach (Circuit circuit in this._CircuitDatabase.Circuits)
+                {
+                    if (circuit.Address == device.Address)
+                    {
+                        hasCircuits = true;
+                        break;
+                    }
+                }
+                if (!hasCircuits)
+                {
+                    this._CircuitDatabase.Circuits.Add(device);
+                }
+            }
+            this.SaveFile();
+        }
+
+        /// <summary>
+        /// -redundancy: in every circuit whose own sensor sits in slot B, C or D, that sensor
+        /// moves into slot A, then the file is saved.
+        /// </summary>
+        internal void RecalculatePrimaries()
+        {
+            foreach (Circuit circuit in this._CircuitDatabase.Circuits)
+            {
+                for (int i = (int) RtdLetters.B; i <= (int) RtdLetters.D; i++)
+                {
+                    if ((circuit.Rtds[i].Address == circuit.Address) && (circuit.Rtds[i].Number == circuit.RelayNumber) && (circuit.RgsmControlMode != RgsmControlModes.ExternalDevice))
+                    {
+                        this.MoveOwnRtdToSlotA(circuit, (RtdLetters) i);
+                        break;
+                    }
+                }
+            }
+            this.SaveFile();
         }
 
         private void cbxSetpointMode_SelectedValueChanged(object sender, EventArgs e)
