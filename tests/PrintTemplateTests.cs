@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Reflection;
+using AccsDatabase;
+using Printing;
+using Xunit;
+
+namespace RALNONO_Integrator.Tests
+{
+    public class PrintTemplateTests
+    {
+        /// <summary>
+        /// Runs the engine's own page loop onto 100 dpi letter pages, as a print controller does;
+        /// Mono's PreviewPrintController refuses to start when no printer is installed.
+        /// </summary>
+        sealed class PagedEngine : PrintEngine
+        {
+            public List<Bitmap> PrintPages()
+            {
+                var pages = new List<Bitmap>();
+                PrintPageEventArgs e;
+                OnBeginPrint(new PrintEventArgs());
+                do
+                {
+                    var page = new Bitmap(850, 1100);
+                    page.SetResolution(100, 100);
+                    Graphics graphics = Graphics.FromImage(page);
+                    graphics.Clear(Color.White);
+                    e = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                    OnPrintPage(e);
+                    pages.Add(page);
+                } while (e.HasMorePages);
+                return pages;
+            }
+        }
+
+        static PagedEngine Build(AccsCircuitDatabase db)
+        {
+            var engine = new PagedEngine();
+            engine.FileName = "Sample.xml";
+            // The header's logo is read from the application folder, which under the test host
+            // is the SDK's, so the pages are printed without the header.
+            engine.Header = new PrintElement();
+            PrintTemplate.BuildPrintDocument(db, engine);
+            return engine;
+        }
+
+        static ArrayList Script(PrintEngine engine)
+        {
+            return (ArrayList)typeof(PrintEngine).GetField("_printScript", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+        }
+
+        [Fact]
+        public void ReportPrintsMorePagesForMoreCircuits()
+        {
+            AccsCircuitDatabase db = XmlIOTests.SampleDatabase();
+            PagedEngine engine = Build(db);
+            int pages = engine.PrintPages().Count;
+            Assert.True(pages > 1);
+
+            XmlIOTests.Find(db, 1, 4).ControlMode = ControlModes.FuelOil;
+            PrintTemplate.BuildPrintDocument(db, engine);
+            Assert.True(engine.PrintPages().Count > pages);
+        }
+
+        [Fact]
+        public void OnlyAssignedCircuitsGetSettings()
+        {
+            AccsCircuitDatabase db = XmlIOTests.SampleDatabase();
+            int sections = 0;
+            foreach (object primitive in Script(Build(db)))
+            {
+                if (primitive is PrintPrimitiveData data && data.Caption == "Control Mode: ")
+                    sections++;
+            }
+            Assert.Equal(db.Circuits.Count - db.UnassignedCircuits.Count, sections);
+        }
+
+        [Fact]
+        public void VariableScheduleCircuitPrintsSevenDays()
+        {
+            int days = 0;
+            foreach (object primitive in Script(Build(XmlIOTests.SampleDatabase())))
+            {
+                if (primitive is PrintPrimitiveSchedule)
+                    days++;
+            }
+            Assert.Equal(7, days);
+        }
+    }
+}
