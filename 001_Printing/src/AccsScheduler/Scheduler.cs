@@ -117,6 +117,7 @@ namespace AccsScheduler
             // 
             // lblDay
             // 
+            this.lblDay.AutoSize = true;
             this.lblDay.Location = new System.Drawing.Point(12, 15);
             this.lblDay.Name = "lblDay";
             this.lblDay.Size = new System.Drawing.Size(40, 13);
@@ -142,6 +143,7 @@ namespace AccsScheduler
             // 
             // lblStart
             // 
+            this.lblStart.AutoSize = true;
             this.lblStart.Location = new System.Drawing.Point(325, 15);
             this.lblStart.Name = "lblStart";
             this.lblStart.Size = new System.Drawing.Size(40, 13);
@@ -158,6 +160,7 @@ namespace AccsScheduler
             // 
             // lblEnd
             // 
+            this.lblEnd.AutoSize = true;
             this.lblEnd.Location = new System.Drawing.Point(325, 42);
             this.lblEnd.Name = "lblEnd";
             this.lblEnd.Size = new System.Drawing.Size(40, 13);
@@ -174,6 +177,7 @@ namespace AccsScheduler
             // 
             // lblMode
             // 
+            this.lblMode.AutoSize = true;
             this.lblMode.Location = new System.Drawing.Point(325, 69);
             this.lblMode.Name = "lblMode";
             this.lblMode.Size = new System.Drawing.Size(40, 13);
@@ -192,13 +196,14 @@ namespace AccsScheduler
             // 
             this.btnSchedule.Location = new System.Drawing.Point(385, 93);
             this.btnSchedule.Name = "btnSchedule";
-            this.btnSchedule.Size = new System.Drawing.Size(75, 21);
+            this.btnSchedule.Size = new System.Drawing.Size(75, 23);
             this.btnSchedule.TabIndex = 9;
             this.btnSchedule.Text = "Set";
             this.btnSchedule.Click += new System.EventHandler(this.btnSchedule_Click);
             // 
             // lblCopyTo
             // 
+            this.lblCopyTo.AutoSize = true;
             this.lblCopyTo.Location = new System.Drawing.Point(12, 180);
             this.lblCopyTo.Name = "lblCopyTo";
             this.lblCopyTo.Size = new System.Drawing.Size(80, 13);
@@ -217,7 +222,7 @@ namespace AccsScheduler
             // 
             this.btnCopy.Location = new System.Drawing.Point(224, 177);
             this.btnCopy.Name = "btnCopy";
-            this.btnCopy.Size = new System.Drawing.Size(75, 21);
+            this.btnCopy.Size = new System.Drawing.Size(75, 23);
             this.btnCopy.TabIndex = 12;
             this.btnCopy.Text = "Copy";
             this.btnCopy.Click += new System.EventHandler(this.btnCopy_Click);
@@ -226,7 +231,7 @@ namespace AccsScheduler
             // 
             this.btnClearWeek.Location = new System.Drawing.Point(12, 297);
             this.btnClearWeek.Name = "btnClearWeek";
-            this.btnClearWeek.Size = new System.Drawing.Size(75, 21);
+            this.btnClearWeek.Size = new System.Drawing.Size(75, 23);
             this.btnClearWeek.TabIndex = 13;
             this.btnClearWeek.Text = "Clear Week";
             this.btnClearWeek.Click += new System.EventHandler(this.btnClearWeek_Click);
@@ -236,7 +241,7 @@ namespace AccsScheduler
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(304, 297);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 21);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 15;
             this.btnCancel.Text = "Cancel";
             // 
@@ -245,7 +250,7 @@ namespace AccsScheduler
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(385, 297);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 21);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 14;
             this.btnOK.Text = "OK";
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);

@@ -51,6 +51,7 @@ namespace RALNONO_Integrator
             // lblTitle
             // 
             this.lblTitle.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
+            this.lblTitle.AutoSize = true;
             this.lblTitle.Location = new System.Drawing.Point(12, 15);
             this.lblTitle.Name = "lblTitle";
             this.lblTitle.Size = new System.Drawing.Size(276, 20);
@@ -59,6 +60,7 @@ namespace RALNONO_Integrator
             // 
             // lblVersion
             // 
+            this.lblVersion.AutoSize = true;
             this.lblVersion.Location = new System.Drawing.Point(12, 42);
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.Size = new System.Drawing.Size(276, 13);
@@ -70,7 +72,7 @@ namespace RALNONO_Integrator
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(213, 68);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 21);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 2;
             this.btnOK.Text = "OK";
             // 

@@ -61,6 +61,7 @@ namespace RALNONO_Integrator
             // 
             // lblDeviceType
             // 
+            this.lblDeviceType.AutoSize = true;
             this.lblDeviceType.Location = new System.Drawing.Point(12, 15);
             this.lblDeviceType.Name = "lblDeviceType";
             this.lblDeviceType.Size = new System.Drawing.Size(70, 13);
@@ -78,6 +79,7 @@ namespace RALNONO_Integrator
             // 
             // lblAddress
             // 
+            this.lblAddress.AutoSize = true;
             this.lblAddress.Location = new System.Drawing.Point(12, 42);
             this.lblAddress.Name = "lblAddress";
             this.lblAddress.Size = new System.Drawing.Size(70, 13);
@@ -97,7 +99,7 @@ namespace RALNONO_Integrator
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(12, 72);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 21);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 5;
             this.btnCancel.Text = "Cancel";
             // 
@@ -106,7 +108,7 @@ namespace RALNONO_Integrator
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(93, 72);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 21);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 4;
             this.btnOK.Text = "OK";
             // 

@@ -91,6 +91,7 @@ namespace RALNONO_Integrator
             // 
             // lblSiteName
             // 
+            this.lblSiteName.AutoSize = true;
             this.lblSiteName.Location = new System.Drawing.Point(12, 15);
             this.lblSiteName.Name = "lblSiteName";
             this.lblSiteName.Size = new System.Drawing.Size(80, 13);
@@ -106,6 +107,7 @@ namespace RALNONO_Integrator
             // 
             // lblAddress
             // 
+            this.lblAddress.AutoSize = true;
             this.lblAddress.Location = new System.Drawing.Point(12, 41);
             this.lblAddress.Name = "lblAddress";
             this.lblAddress.Size = new System.Drawing.Size(80, 13);
@@ -122,6 +124,7 @@ namespace RALNONO_Integrator
             // 
             // lblTelephone
             // 
+            this.lblTelephone.AutoSize = true;
             this.lblTelephone.Location = new System.Drawing.Point(12, 93);
             this.lblTelephone.Name = "lblTelephone";
             this.lblTelephone.Size = new System.Drawing.Size(80, 13);
@@ -137,6 +140,7 @@ namespace RALNONO_Integrator
             // 
             // lblExtension
             // 
+            this.lblExtension.AutoSize = true;
             this.lblExtension.Location = new System.Drawing.Point(258, 93);
             this.lblExtension.Name = "lblExtension";
             this.lblExtension.Size = new System.Drawing.Size(30, 13);
@@ -152,6 +156,7 @@ namespace RALNONO_Integrator
             // 
             // lblSupervisor
             // 
+            this.lblSupervisor.AutoSize = true;
             this.lblSupervisor.Location = new System.Drawing.Point(12, 119);
             this.lblSupervisor.Name = "lblSupervisor";
             this.lblSupervisor.Size = new System.Drawing.Size(80, 13);
@@ -167,6 +172,7 @@ namespace RALNONO_Integrator
             // 
             // lblDate
             // 
+            this.lblDate.AutoSize = true;
             this.lblDate.Location = new System.Drawing.Point(12, 145);
             this.lblDate.Name = "lblDate";
             this.lblDate.Size = new System.Drawing.Size(80, 13);
@@ -183,6 +189,7 @@ namespace RALNONO_Integrator
             // 
             // lblNotes
             // 
+            this.lblNotes.AutoSize = true;
             this.lblNotes.Location = new System.Drawing.Point(12, 171);
             this.lblNotes.Name = "lblNotes";
             this.lblNotes.Size = new System.Drawing.Size(80, 13);
@@ -200,6 +207,7 @@ namespace RALNONO_Integrator
             // 
             // lblLastModified
             // 
+            this.lblLastModified.AutoSize = true;
             this.lblLastModified.Location = new System.Drawing.Point(12, 257);
             this.lblLastModified.Name = "lblLastModified";
             this.lblLastModified.Size = new System.Drawing.Size(80, 13);
@@ -208,6 +216,7 @@ namespace RALNONO_Integrator
             // 
             // lblLastModifiedDate
             // 
+            this.lblLastModifiedDate.AutoSize = true;
             this.lblLastModifiedDate.Location = new System.Drawing.Point(98, 257);
             this.lblLastModifiedDate.Name = "lblLastModifiedDate";
             this.lblLastModifiedDate.Size = new System.Drawing.Size(150, 13);
@@ -218,7 +227,7 @@ namespace RALNONO_Integrator
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(232, 282);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 21);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 17;
             this.btnCancel.Text = "Cancel";
             // 
@@ -227,7 +236,7 @@ namespace RALNONO_Integrator
             this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btnOK.Location = new System.Drawing.Point(313, 282);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 21);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 16;
             this.btnOK.Text = "OK";
             // 
