@@ -3,6 +3,7 @@ using System.Xml;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
+using AccsXmlIO;
 
 namespace EltaRia
 {
@@ -284,6 +285,10 @@ namespace EltaRia
                         XML.OnFinished(true);
                     }
                 }
+                else
+                {
+                    XML.OnFinished(true);
+                }
             }
             catch (Exception ex)
             {
@@ -402,7 +407,7 @@ namespace EltaRia
             short[] buffer = new short[256];
 
             DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables[XmlText.CircuitData];
+            DataTable table = Tables[Strings.CircuitData];
 
             //Get the host port temperature units
             if (sensorModbus.GetModbusCoils(Comm.commPort, Comm.modbusAddress, 1, 4, 1, buffer))
@@ -1346,7 +1351,7 @@ namespace EltaRia
         private Boolean SaveLoopTable(DataSet dataset)
         {
             DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables[XmlText.CircuitData];
+            DataTable table = Tables[Strings.CircuitData];
 
             DataRow row;
             int i = 0;
@@ -1441,7 +1446,7 @@ namespace EltaRia
 
                                 // Only the low 2 bits are used, which gives the four enable states
                                 // 0 to 3.
-                                row["CircuitControl"] = XmlText.CircuitControlList[(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] & 3)];
+                                row["CircuitControl"] = Strings.CircuitControlList[(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] & 3)];
 
                                 char[] itemChar = new char[40];
                                 String str;

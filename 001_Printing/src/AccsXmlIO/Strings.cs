@@ -269,6 +269,10 @@ namespace AccsXmlIO
 		/// </summary>
 		public static string[] RtdNumbers      =     {RtdANumber, RtdBNumber, RtdCNumber, RtdDNumber};
 		public static string[] RtdModes				= {RtdAMode, RtdBMode, RtdCMode, RtdDMode};
+		/// <summary>
+		/// The CircuitControl texts in the order of the controller's CircuitEnable register values 0 to 3.
+		/// </summary>
+		public static string[] CircuitControlList	= {Disable, Enabled, ForceOff, ForceOn};
 
 		#endregion
 	}

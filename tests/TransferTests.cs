@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using AccsDatabase;
+using AccsXmlIO;
+using ControllerStandIn;
+using EltaRia;
+using Xunit;
+
+namespace RALNONO_Integrator.Tests
+{
+    /// <summary>
+    /// Every test that uses loopback port 502 runs in this collection, one at a time.
+    /// </summary>
+    [CollectionDefinition("Port502", DisableParallelization = true)]
+    public class Port502Collection
+    {
+    }
+
+    [Collection("Port502")]
+    public class TransferTests
+    {
+        /// <summary>
+        /// Runs one transfer to its end and gives its messages; failed is what XML reported.
+        /// </summary>
+        internal static List<string> Run(Action<LoadDataSetXMLData> start, out bool failed)
+        {
+            var messages = new List<string>();
+            bool result = true;
+            TextChangedEventHandler onText = (s, e) => { lock (messages) messages.Add(e.Text); };
+            EngineFinishedEventHandler onEnd = (s, e) => result = e.Failed;
+            Print.TextChanged += onText;
+            XML.Finished += onEnd;
+            try
+            {
+                var engine = new LoadDataSetXMLData();
+                UseSchemaBesideTests(engine);
+                start(engine);
+                Assert.True(engine.backGroundThread.Join(60000));
+            }
+            finally
+            {
+                Print.TextChanged -= onText;
+                XML.Finished -= onEnd;
+            }
+            failed = result;
+            return messages;
+        }
+
+        /// <summary>
+        /// The program finds the schema beside the .exe, which here is the test host's.
+        /// </summary>
+        internal static void UseSchemaBesideTests(LoadDataSetXMLData engine)
+        {
+            typeof(LoadDataSetXMLData).GetField("myLoadSchema", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(engine, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSchemaUIT.xsd"));
+        }
+
+        internal static void UseTcpIp()
+        {
+            Comm.commPort = comPort.Ethernet;
+            Comm.ipAddress = "127.0.0.1";
+            Comm.modbusAddress = 1;
+        }
+
+        [Theory]
+        [InlineData(comPort.Ethernet)]
+        [InlineData(comPort.Com1)]
+        public void SentFileReadsBackFromTheController(comPort port)
+        {
+            AccsCircuitDatabase saved = XmlIOTests.SampleDatabase();
+            string sent = Path.GetTempFileName();
+            string received = Path.GetTempFileName();
+            XmlIO.SaveToXml(sent, saved);
+            var controller = new ModbusController(502, 784);
+            controller.Start();
+            try
+            {
+                UseTcpIp();
+                Comm.commPort = port;
+                Comm.baudRate = baudRate.b19200;
+                Environment.SetEnvironmentVariable("COMMDLL_CONTROLLER", "127.0.0.1:502");
+                bool failed;
+                List<string> messages = Run(engine => engine.LoadRALNONO_UITXmlDocument(sent), out failed);
+                Assert.False(failed, string.Concat(messages));
+                Assert.Contains("11 circuits transmitted.\r\n", messages);
+                messages = Run(engine => engine.SaveRALNONO_UITXmlDocument(received), out failed);
+                Assert.False(failed, string.Concat(messages));
+            }
+            finally
+            {
+                controller.Stop();
+                Environment.SetEnvironmentVariable("COMMDLL_CONTROLLER", null);
+            }
+
+            AccsCircuitDatabase loaded = XmlIO.LoadFromXml(received);
+            Assert.Equal(TemperatureUnits.F, loaded.TemperatureUnits);
+            Circuit[] assigned = saved.Circuits.Cast<Circuit>().Where(c => c.ControlMode != ControlModes.Unassigned).ToArray();
+            Assert.Equal(assigned.Length, loaded.Circuits.Count);
+            foreach (Circuit a in assigned)
+            {
+                Circuit b = XmlIOTests.Find(loaded, a.Address, a.RelayNumber);
+                Assert.Equal(a.ControlMode, b.ControlMode);
+                Assert.Equal(a.ID, b.ID);
+                Assert.Equal(a.HighTemperatureAlarm, b.HighTemperatureAlarm);
+                Assert.Equal(a.Deadband, b.Deadband);
+                Assert.Equal(a.RtdA.Address, b.RtdA.Address);
+                Assert.Equal(a.RtdA.Number, b.RtdA.Number);
+                Assert.Equal(a.RtdA.TempControlMode, b.RtdA.TempControlMode);
+            }
+            Assert.Equal(120, XmlIOTests.Find(loaded, 1, 1).MaintainTemperature);
+            Assert.Equal(HwatCableTypes.Y2, XmlIOTests.Find(loaded, 1, 1).HwatCableType);
+            Circuit greasy = XmlIOTests.Find(loaded, 2, 1);
+            Assert.Equal(SetpointModes.Variable, greasy.SetpointMode);
+            Assert.Equal(XmlIOTests.Find(saved, 2, 1).MondaySchedule, greasy.MondaySchedule);
+        }
+
+        [Fact]
+        public void OtherDeviceTypeIsRefusedAndNotWritten()
+        {
+            string sent = Path.GetTempFileName();
+            XmlIO.SaveToXml(sent, XmlIOTests.SampleDatabase());
+            var controller = new ModbusController(502, 500);
+            controller.Start();
+            try
+            {
+                UseTcpIp();
+                bool failed;
+                List<string> messages = Run(engine => engine.LoadRALNONO_UITXmlDocument(sent), out failed);
+                Assert.True(failed);
+                Assert.Contains("Invalid Device type. Not a RALNONO-UIT.\r\n", messages);
+                Assert.Equal(0, controller.WriteCount);
+            }
+            finally
+            {
+                controller.Stop();
+            }
+        }
+
+        [Fact]
+        public void ExceptionAnswerIsNotRetriedButLostAnswerIsTriedThreeTimes()
+        {
+            var messages = new List<string>();
+            TextChangedEventHandler onText = (s, e) => messages.Add(e.Text);
+            var controller = new ModbusController(502, 784);
+            controller.Start();
+            Print.TextChanged += onText;
+            try
+            {
+                TCPIPClient.OpenTCPIPPort("127.0.0.1");
+                var sensorModbus = new SensorModbus();
+                short[] buffer = new short[8];
+
+                // Input register 5000 is outside the controller's map.
+                Assert.False(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 5000, 1, buffer));
+                Assert.Equal(2, SensorModbus.GetlastModbusError());
+                Assert.Equal(new[] { "Modbus Error: Illegal Data Address\r\n" }, messages);
+
+                messages.Clear();
+                controller.Stop();
+                Assert.False(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 0, 1, buffer));
+                Assert.Equal(0, SensorModbus.GetlastModbusError());
+                Assert.Equal(3, messages.Count(m => m == "Comm Timeout: Retrying...\r\n"));
+            }
+            finally
+            {
+                Print.TextChanged -= onText;
+                TCPIPClient.CloseTCPIPPort();
+                controller.Stop();
+            }
+        }
+    }
+}
