@@ -387,6 +387,7 @@ namespace RALNONO_Integrator
                 _CurrentFilePath = filePath;
                 tspFahrenheit.Checked = _CircuitDatabase.TemperatureUnits == TemperatureUnits.F;
                 tspCelsius.Checked = _CircuitDatabase.TemperatureUnits == TemperatureUnits.C;
+                ChangeTempLabels(tabControl);
                 UpdateCircuitList();
                 PopulateRtdAddrComboBoxes();
                 // The changed flag is cleared last, after the list and RTD boxes are refreshed, so
@@ -636,6 +637,11 @@ namespace RALNONO_Integrator
 
         private void RemoveBindings()
         {
+            // Mono keeps a cleared binding listening to its control, so clearing a box below
+            // would still write into the current circuit; such bindings stop writing first.
+            foreach (Binding binding in BindingContext[this].Bindings)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+
             // No Circuit Selected
             txtID.DataBindings.Clear();
             txtID.Clear();

@@ -116,12 +116,13 @@ namespace RALNONO_Integrator
             {
                 // Format direction: stored °F values are shown in °C, rounded to whole degrees,
                 // when Celsius is selected.
+                // The text is given as a string: Mono drops a Format result of another type.
                 if (tspCelsius.Checked)
                 {
                     if (((Binding)sender).Control != txtDeadband)
-                        e.Value = Math.Round(Constants.FtoC((double)e.Value));
+                        e.Value = Math.Round(Constants.FtoC((double)e.Value)).ToString();
                     else
-                        e.Value = Math.Round(Constants.DeltaFToDeltaC((double)e.Value));
+                        e.Value = Math.Round(Constants.DeltaFToDeltaC((double)e.Value)).ToString();
                 }
             }
         }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using AccsDatabase;
@@ -67,6 +68,15 @@ namespace RALNONO_Integrator
         private AccsCircuitDatabase _CircuitDb = new AccsCircuitDatabase();
         private string _CurrentFileShortName = Resources.DefaultFileName;
         private CircuitListSorter _CircuitListSorter = new CircuitListSorter();
+        private Circuit _CurrentCkt;
+        private Circuit _CopyCktBuffer;
+        private string _CurrentPath;
+        private Printing.PrintEngine _Print;
+        private TabPage[] _TabOrder;
+        private bool _BindingRetried;
+        private bool _OkToSaveRtd;
+        private TabPage _LastTab;
+        private ListViewItem _CurrentListViewItem;
 
         #endregion Fields
 
@@ -800,5 +810,42 @@ namespace RALNONO_Integrator
         }
 
         #endregion Method Prototypes
+
+        #region Event Handlers
+
+        private void lstCircuitList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Moving from one item to another deselects first; the editor keeps the last circuit
+            // until an item is selected again.
+            if (lstCircuitList.SelectedItems.Count == 0)
+                return;
+
+            if (_CurrentCircuit != null)
+            {
+                _CurrentCircuit.ErrorBinding -= new BindingErrorEventHandler(_CurrentCircuit_ErrorBinding);
+                _CurrentCircuit.HwatParameterChanged -= new HwatParameterChangedEventHandler(_CurrentCircuit_HwatParameterChanged);
+            }
+
+            _CurrentListViewItem = lstCircuitList.SelectedItems[0];
+            _CurrentCircuit = _CircuitDatabase.Circuits.Find((int)_CurrentListViewItem.Tag);
+            _CurrentCircuit.ErrorBinding += new BindingErrorEventHandler(_CurrentCircuit_ErrorBinding);
+            _CurrentCircuit.HwatParameterChanged += new HwatParameterChangedEventHandler(_CurrentCircuit_HwatParameterChanged);
+
+            tabControl.Enabled = true;
+            // Also hands the circuit to Constants, which the mode handler reads.
+            SetToolTips();
+            PopulateRtdAddrComboBoxes();
+
+            // Binding raises the mode handler only when the shown mode changes, and the RGSM
+            // handler after it whatever the mode; the mode handler has the last word here, and the
+            // values are bound again so boxes it enabled show them.
+            BindControls();
+            cbxControlMode_SelectedValueChanged(cbxControlMode, EventArgs.Empty);
+            BindControls();
+
+            UpdateCircuitInfo();
+        }
+
+        #endregion Event Handlers
     }
 }
