@@ -1,0 +1,38 @@
+using System.IO;
+using AccsDatabase;
+using AccsXmlIO;
+using Xunit;
+
+namespace RALNONO_Integrator.Tests
+{
+    public class CommandLineTests
+    {
+        [Fact]
+        public void BackfillAndRedundancyAreWrittenToTheFile()
+        {
+            var db = new AccsCircuitDatabase();
+            db.DeviceList.Add(new Device(1, DeviceTypes.PCM));
+            db.DeviceList.Add(new Device(2, DeviceTypes.PCM));
+            db.Circuits.Add(new Device(1, DeviceTypes.PCM));
+            db.DeviceList.CommitChanges();
+            Circuit circuit = XmlIOTests.Find(db, 1, 3);
+            circuit.ControlMode = ControlModes.PipeFreeze;
+            circuit.TemperatureControlMode = TemperatureControlModes.AmbientControl;
+            circuit.RtdA.Address = 1;
+            circuit.RtdA.Number = 5;
+            circuit.RtdC.Address = 1;
+            circuit.RtdC.Number = 3;
+            string path = Path.GetTempFileName();
+            XmlIO.SaveToXml(path, db);
+
+            typeof(XmlIO).Assembly.EntryPoint.Invoke(null, new object[] { new[] { path, "-backfill", "-redundancy" } });
+
+            AccsCircuitDatabase saved = XmlIO.LoadFromXml(path);
+            Assert.Equal(ControlModes.Unassigned, XmlIOTests.Find(saved, 2, 5).ControlMode);
+            Circuit moved = XmlIOTests.Find(saved, 1, 3);
+            Assert.Equal(3, moved.RtdA.Number);
+            Assert.Equal(RtdControlModes.AmbientControl, moved.RtdA.TempControlMode);
+            Assert.Equal(5, moved.RtdC.Number);
+        }
+    }
+}
