@@ -109,7 +109,7 @@ namespace RALNONO_Integrator
             this.btnAdd.Enabled = false;
             this.btnAdd.Location = new System.Drawing.Point(177, 42);
             this.btnAdd.Name = "btnAdd";
-            this.btnAdd.Size = new System.Drawing.Size(40, 21);
+            this.btnAdd.Size = new System.Drawing.Size(40, 23);
             this.btnAdd.TabIndex = 7;
             this.btnAdd.Text = ">>";
             this.btnAdd.Click += new System.EventHandler(this.btnAddRemove_Click);
@@ -119,7 +119,7 @@ namespace RALNONO_Integrator
             this.btnRemove.Enabled = false;
             this.btnRemove.Location = new System.Drawing.Point(177, 72);
             this.btnRemove.Name = "btnRemove";
-            this.btnRemove.Size = new System.Drawing.Size(40, 21);
+            this.btnRemove.Size = new System.Drawing.Size(40, 23);
             this.btnRemove.TabIndex = 6;
             this.btnRemove.Text = "<<";
             this.btnRemove.Click += new System.EventHandler(this.btnAddRemove_Click);
@@ -129,7 +129,7 @@ namespace RALNONO_Integrator
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.btnCancel.Location = new System.Drawing.Point(224, 170);
             this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(75, 21);
+            this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 5;
             this.btnCancel.Text = "Cancel";
             // 
@@ -164,7 +164,7 @@ namespace RALNONO_Integrator
             this.btnOK.Enabled = false;
             this.btnOK.Location = new System.Drawing.Point(305, 170);
             this.btnOK.Name = "btnOK";
-            this.btnOK.Size = new System.Drawing.Size(75, 21);
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.TabIndex = 3;
             this.btnOK.Text = "OK";
             // 
@@ -172,7 +172,7 @@ namespace RALNONO_Integrator
             // 
             this.btnClear.Location = new System.Drawing.Point(162, 102);
             this.btnClear.Name = "btnClear";
-            this.btnClear.Size = new System.Drawing.Size(70, 21);
+            this.btnClear.Size = new System.Drawing.Size(70, 23);
             this.btnClear.TabIndex = 2;
             this.btnClear.Text = "Clear All";
             this.btnClear.Click += new System.EventHandler(this.btnClear_Click);
@@ -181,7 +181,7 @@ namespace RALNONO_Integrator
             // 
             this.btnReset.Location = new System.Drawing.Point(162, 132);
             this.btnReset.Name = "btnReset";
-            this.btnReset.Size = new System.Drawing.Size(70, 21);
+            this.btnReset.Size = new System.Drawing.Size(70, 23);
             this.btnReset.TabIndex = 0;
             this.btnReset.Text = "Reset";
             // 
