@@ -387,7 +387,8 @@ namespace RALNONO_Integrator
                 _CurrentFilePath = filePath;
                 tspFahrenheit.Checked = _CircuitDatabase.TemperatureUnits == TemperatureUnits.F;
                 tspCelsius.Checked = _CircuitDatabase.TemperatureUnits == TemperatureUnits.C;
-                ChangeTempLabels(tabControl);
+                foreach (TabPage page in _TabOrder)
+                    ChangeTempLabels(page);
                 UpdateCircuitList();
                 PopulateRtdAddrComboBoxes();
                 // The changed flag is cleared last, after the list and RTD boxes are refreshed, so

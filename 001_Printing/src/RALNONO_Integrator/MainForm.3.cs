@@ -944,8 +944,9 @@ namespace RALNONO_Integrator
                 _CircuitDatabase.TemperatureUnits = TemperatureUnits.C;
             }
             // Labels, tooltips and bindings are refreshed in that order so every field shows the
-            // new units.
-            ChangeTempLabels(tabControl);
+            // new units. Tabs the current mode hides are relabelled too.
+            foreach (TabPage page in _TabOrder)
+                ChangeTempLabels(page);
 
 			//set the tooltips
             SetToolTips();

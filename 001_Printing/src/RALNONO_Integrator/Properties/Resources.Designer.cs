@@ -682,7 +682,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to RTD %d%L.
+        ///   Looks up a localized string similar to Local RTD:.
         /// </summary>
         internal static string LocalRtdLabel {
             get {
@@ -853,7 +853,7 @@ namespace RALNONO_Integrator.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to RTD: %d%L.
+        ///   Looks up a localized string similar to RTD A:.
         /// </summary>
         internal static string RtdALabel {
             get {
