@@ -12,7 +12,6 @@ using Xunit;
 
 namespace RALNONO_Integrator.Tests
 {
-    [Collection("Port502")]
     public class ImportExportTests
     {
         [Fact]

@@ -11,15 +11,6 @@ using Xunit;
 
 namespace RALNONO_Integrator.Tests
 {
-    /// <summary>
-    /// Every test that uses loopback port 502 runs in this collection, one at a time.
-    /// </summary>
-    [CollectionDefinition("Port502", DisableParallelization = true)]
-    public class Port502Collection
-    {
-    }
-
-    [Collection("Port502")]
     public class TransferTests
     {
         /// <summary>
