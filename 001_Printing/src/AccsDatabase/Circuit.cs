@@ -226,6 +226,8 @@ namespace AccsDatabase
             get { return _ID; }
             set
             {
+                if (value == _ID)
+                    return;
                 // IDs longer than 40 characters are truncated, not rejected. A null value throws.
                 if (value.Length > 40)
                     _ID = value.Remove(40);
@@ -240,6 +242,8 @@ namespace AccsDatabase
             get { return _CircuitMode; }
             set
             {
+                if (value == _CircuitMode)
+                    return;
                 _CircuitMode = value;
                 DataChanged = true;
             }
@@ -275,6 +279,8 @@ namespace AccsDatabase
             get { return _FailsafeMode; }
             set
             {
+                if (value == _FailsafeMode)
+                    return;
                 _FailsafeMode = value;
                 DataChanged = true;
             }
@@ -485,6 +491,8 @@ namespace AccsDatabase
             get { return _SetpointMode; }
             set
             {
+                if (value == _SetpointMode)
+                    return;
                 _SetpointMode = value;
                 DataChanged = true;
             }
@@ -613,6 +621,8 @@ namespace AccsDatabase
             get { return _HwatCableType; }
             set 
             {
+                if (value == _HwatCableType)
+                    return;
                 _HwatCableType = value;
                 CheckMaintainTemp();
                 this.OnHwatParameterChange();
@@ -625,6 +635,8 @@ namespace AccsDatabase
             get { return _HwatVoltage; }
             set 
             {
+                if (value == _HwatVoltage)
+                    return;
                 _HwatVoltage = value;
                 CheckMaintainTemp();
                 this.OnHwatParameterChange();
@@ -637,6 +649,8 @@ namespace AccsDatabase
             get { return _HwatPipeType; }
             set 
             {
+                if (value == _HwatPipeType)
+                    return;
                 _HwatPipeType = value;
                 CheckMaintainTemp();
                 this.OnHwatParameterChange();
@@ -685,6 +699,8 @@ namespace AccsDatabase
             get { return _TemperatureControlMode; }
             set 
             {
+                if (value == _TemperatureControlMode)
+                    return;
                 // In TempMonitor mode the assignment is silently ignored.
                 if (ControlMode != ControlModes.TempMonitor)
                 {
@@ -732,6 +748,8 @@ namespace AccsDatabase
             get { return _PascMinPipeSize; }
             set 
             {
+                if (value == _PascMinPipeSize)
+                    return;
                 _PascMinPipeSize = value;
                 DataChanged = true;
             }
@@ -742,6 +760,8 @@ namespace AccsDatabase
             get { return _RGSMControlMode; }
             set 
             {
+                if (value == _RGSMControlMode)
+                    return;
                 // Ignored unless the circuit is in RoofGutter or SnowMelting mode.
                 if (ControlMode == ControlModes.RoofGutter ||
                     ControlMode == ControlModes.SnowMelting)

@@ -47,6 +47,9 @@ namespace AccsDatabase
             }
             set
             {
+                if (value == _Address)
+                    return;
+
                 // Range check on RTD address
                 if (value < 0 && value > MaxAddress)
                     throw new RtdOutOfRangeException(value + " is not a valid RTD address");
@@ -70,6 +73,9 @@ namespace AccsDatabase
             }
             set
             {
+                if (value == _Number)
+                    return;
+
                 // Verify the address / number combination
                 if (!VerifyRTD(_Address, value))
                     throw new RtdOutOfRangeException(value + " is not a valid RTD number.");

@@ -547,7 +547,9 @@ namespace RALNONO_Integrator
                 // The binding is removed and DataSource set to null before Items.Clear(), because
                 // Items cannot be changed while a DataSource is set. The binding is added again
                 // only after the new source and members are in place, so it never reads a
-                // half-built list.
+                // half-built list. Mono keeps a cleared binding listening, so it stops writing first.
+                foreach (Binding binding in cbxRgsmControlMode.DataBindings)
+                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 cbxRgsmControlMode.DataBindings.Clear();
                 cbxRgsmControlMode.DataSource = null;
                 cbxRgsmControlMode.Items.Clear();

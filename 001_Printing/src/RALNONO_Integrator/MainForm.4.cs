@@ -318,6 +318,14 @@ namespace RALNONO_Integrator
             if ((this._CurrentCircuit != null) && (this.cbxControlMode.SelectedValue != null))
             {
                 ControlModes selectedValue = (ControlModes) this.cbxControlMode.SelectedValue;
+                // A mode the user chose reaches the circuit (and its defaults) first, then the
+                // editor is built and bound again as on selection, so every box shows the circuit.
+                if (selectedValue != this._CurrentCircuit.ControlMode)
+                {
+                    this._CurrentCircuit.ControlMode = selectedValue;
+                    this.lstCircuitList_SelectedIndexChanged(this.lstCircuitList, EventArgs.Empty);
+                    return;
+                }
                 bool flag = selectedValue == ControlModes.RoofGutter;
                 bool flag2 = selectedValue == ControlModes.SnowMelting;
                 this.ConfigureTabs(selectedValue);
@@ -385,9 +393,10 @@ namespace RALNONO_Integrator
         {
             if ((this._CurrentCircuit != null) && (this.cbxRgsmControlMode.SelectedValue != null))
             {
-                // On a C910 in external-device mode, slot C is tied to the circuit's own address
-                // as number 3. Any other mode clears slot C to address 0, number 0.
-                bool flag = this._CurrentCircuit.DeviceType == DeviceTypes.C910;
+                // When the user changes the mode on a C910 (the box then differs from the circuit),
+                // external-device mode ties slot C to the circuit's own address as number 3. Any
+                // other mode clears slot C to address 0, number 0.
+                bool flag = this._CurrentCircuit.DeviceType == DeviceTypes.C910 && ((RgsmControlModes) this.cbxRgsmControlMode.SelectedValue) != this._CurrentCircuit.RgsmControlMode;
                 if (flag)
                 {
                     flag = ((RgsmControlModes) this.cbxRgsmControlMode.SelectedValue) == RgsmControlModes.ExternalDevice;
