@@ -20,6 +20,9 @@ namespace RALNONO_Integrator
 
             // The engine keeps what was added before, so the report starts empty.
             engine.Clear();
+            // Mono's preview and print dialogs leave their controller on the document, and the next
+            // preview keeps it; a plain one lets each preview or print send the report where asked.
+            engine.PrintController = new System.Drawing.Printing.StandardPrintController();
 
             engine.AddHeader("Site Documentation");
             engine.AddData("Site Name", site.SiteName);
