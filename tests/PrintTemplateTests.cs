@@ -65,6 +65,21 @@ namespace RALNONO_Integrator.Tests
             Assert.True(engine.PrintPages().Count > pages);
         }
 
+        /// <summary>
+        /// Mono's preview control wraps its controller in a PrintControllerWithStatusDialog on the
+        /// document and keeps any such controller it finds there; the print dialog wraps the one it
+        /// finds. A rebuilt report must not carry the earlier run's controller into the next one.
+        /// </summary>
+        [Fact]
+        public void RebuiltReportDropsTheControllerOfAnEarlierPreview()
+        {
+            AccsCircuitDatabase db = XmlIOTests.SampleDatabase();
+            PagedEngine engine = Build(db);
+            engine.PrintController = new System.Windows.Forms.PrintControllerWithStatusDialog(new PreviewPrintController());
+            PrintTemplate.BuildPrintDocument(db, engine);
+            Assert.IsType<StandardPrintController>(engine.PrintController);
+        }
+
         [Fact]
         public void OnlyAssignedCircuitsGetSettings()
         {
