@@ -307,9 +307,8 @@ namespace RALNONO_Integrator
                 destination = lstAvailableRelays;
             }
 
-            // The loop removes items from the very collection it is walking. Moving them out of
-            // source.Items while enumerating it can skip neighbouring checked items.
-            foreach (ListViewItem item in source.Items)
+            // The loop walks a copy of source.Items, so moving an item out skips none.
+            foreach (ListViewItem item in new ArrayList(source.Items))
             {
                 if (item.Checked == true)
                 {
