@@ -1231,7 +1231,8 @@ namespace AccsDatabase
             
             if (ControlMode == ControlModes.FloorHeating ||
                 ControlMode == ControlModes.GreasyWaste ||
-                ControlMode == ControlModes.Hwat)
+                ControlMode == ControlModes.Hwat ||
+                ControlMode == ControlModes.FrostHeave)
             {
                 destCircuit.EconomyTemperature = this.EconomyTemperature;
                 destCircuit.SetpointMode = this.SetpointMode;
