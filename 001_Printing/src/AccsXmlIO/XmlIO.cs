@@ -213,9 +213,6 @@ namespace AccsXmlIO
                 // device list
                 if (database.DeviceList.Count > 0)
                 {
-                    // Only PCM, C910 and RMM2 devices get a Type element. Other device types are
-                    // written with an Address alone, and when loaded they keep DeviceBuffer's
-                    // default type.
                     foreach (Device device in database.DeviceList)
                     {
                         writer.WriteStartElement("Device");
@@ -230,6 +227,9 @@ namespace AccsXmlIO
                                 break;
                             case DeviceTypes.RMM2:
                                 writer.WriteElementString("Type", "Rmm");
+                                break;
+                            case DeviceTypes.TemperatureMonitor:
+                                writer.WriteElementString("Type", "Temp Monitor");
                                 break;
                         }
                         writer.WriteEndElement();
@@ -1214,7 +1214,6 @@ namespace AccsXmlIO
                             _DeviceBuff.Address = Convert.ToInt32(elementData);
                             break;
                         case "Type":
-                            // "Temp Monitor" is accepted here although SaveToXml never writes it.
                             // Unknown text keeps the buffer's default type.
                             switch (elementData)
                             {
