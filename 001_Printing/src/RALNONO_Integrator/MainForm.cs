@@ -450,7 +450,7 @@ namespace RALNONO_Integrator
             number = cbxNumber.SelectedValue != null ? (int)cbxNumber.SelectedValue : 0;
 
             // Check to make sure if this is the last RTD of the circuit
-            if (address != 0 && number != 0 && address == _CurrentCircuit.Address && number == _CurrentCircuit.CircuitNumber)
+            if (address != 0 && number != 0 && address == _CurrentCircuit.Address && number == _CurrentCircuit.RelayNumber)
             {
                 // Check each circuit -- this is a last-before-delete check
                 dlgRes = MessageBox.Show(Resources.RemoveAllRtdsMessage,
