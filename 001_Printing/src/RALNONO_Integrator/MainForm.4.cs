@@ -912,8 +912,9 @@ namespace RALNONO_Integrator
         }
 
         /// <summary>
-        /// Yes saves and then closes; No closes without saving; Cancel keeps the form open. User
-        /// settings are saved only when the close goes ahead.
+        /// Yes saves and then closes, or keeps the form open if nothing was saved; No closes
+        /// without saving; Cancel keeps the form open. User settings are saved only when the close
+        /// goes ahead.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -929,7 +930,7 @@ namespace RALNONO_Integrator
 
                     case DialogResult.Yes:
                         this.SaveFile();
-                        e.Cancel = false;
+                        e.Cancel = this._CircuitDatabase.DataChanged;
                         break;
 
                     case DialogResult.Cancel:
