@@ -766,10 +766,13 @@ namespace RALNONO_Integrator
 
         /// <summary>
         /// The command line's load: opens the file named by _CurrentFilePath as File > Open does.
+        /// True when the file loaded.
         /// </summary>
-        internal void ImportFile()
+        internal bool ImportFile()
         {
+            AccsCircuitDatabase before = this._CircuitDatabase;
             this.OpenFile(this._CurrentFilePath);
+            return this._CircuitDatabase != before;
         }
 
         /// <summary>

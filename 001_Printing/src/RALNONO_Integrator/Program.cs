@@ -48,9 +48,10 @@ namespace RALNONO_Integrator
                 }
                 // On this route the form is never passed to Application.Run, so the import and the
                 // optional passes run headless and Main returns when they finish.
-                mainForm.ImportFile();
-                if (backfill) mainForm.BackfillBuses();
-                if (redundancy) mainForm.RecalculatePrimaries();
+                // A file that did not load is left as it was.
+                bool loaded = mainForm.ImportFile();
+                if (backfill && loaded) mainForm.BackfillBuses();
+                if (redundancy && loaded) mainForm.RecalculatePrimaries();
                 // This handler is attached without the form being shown, so it takes effect only
                 // if the form is activated later.
                 mainForm.Activated += new EventHandler(Activated);
