@@ -101,5 +101,91 @@ namespace RALNONO_Integrator.Tests
                 Assert.Equal(122, XmlIOTests.Find(db, 1, 1).MaintainTemperature);
             });
         }
+
+        private static void Invoke(MainForm form, string handler)
+        {
+            typeof(MainForm).GetMethod(handler, Private).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void UnassignedCircuitIsClearedAndHiddenFromTheList()
+        {
+            // The Delete key asks first (a message box); the Unassign button clears the same way.
+            WithOpenedSample((form, db) =>
+            {
+                Select(form, "1-2");
+                Invoke(form, "tspUnassign_Click");
+                Circuit pipe = XmlIOTests.Find(db, 1, 2);
+                Assert.Equal(ControlModes.Unassigned, pipe.ControlMode);
+                Assert.Equal("ID 1-2", pipe.ID);
+
+                Get<CheckBox>(form, "chkHideUnassigned").Checked = true;
+                Assert.Equal(new[] { "1-1", "1-3", "2-1", "TM-A", "TM-B", "TM-C", "TM-D", "TM-E" },
+                             Get<ListView>(form, "lstCircuitList").Items.Cast<ListViewItem>().Select(i => i.Text));
+            });
+        }
+
+        [Fact]
+        public void OwnSensorChosenInSlotBMovesToSlotAWithTheModesMode()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Circuit pipe = XmlIOTests.Find(db, 1, 2);
+                Select(form, "1-2");
+                Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "tpgRtds");
+                Get<ComboBox>(form, "cbxRtdAddrB").SelectedValue = 1;
+                // Slot B holds another mode than the one slot A takes for PASC.
+                pipe.RtdB.TempControlMode = RtdControlModes.LineControl;
+                Get<ComboBox>(form, "cbxRtdNumB").SelectedValue = 2;
+
+                Assert.Equal(new[] { 1, 2, 33, 7 }, new[] { pipe.RtdA.Address, pipe.RtdA.Number, pipe.RtdB.Address, pipe.RtdB.Number });
+                Assert.Equal(RtdControlModes.AmbientControl, pipe.RtdA.TempControlMode);
+            });
+        }
+
+        [Fact]
+        public void CopyToAndPasteFillOnlyUnassignedRelaysWithTheSettings()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Circuit frost = XmlIOTests.Find(db, 1, 3);
+                frost.ControlMode = ControlModes.FrostHeave;
+                frost.SetpointMode = SetpointModes.Variable;
+                frost.MondaySchedule = XmlIOTests.Find(db, 2, 1).MondaySchedule;
+                Select(form, "1-3");
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    // The Copy To dialog opens modally: the timer checks relays 1-4 and 1-5 and moves them.
+                    timer.Tick += (s, e) =>
+                    {
+                        CopyCircuitForm dlg = Application.OpenForms.OfType<CopyCircuitForm>().FirstOrDefault();
+                        if (dlg == null)
+                            return;
+                        timer.Stop();
+                        foreach (ListViewItem item in ((ListView)dlg.Controls["lstAvailableRelays"]).Items)
+                            item.Checked = true;
+                        ((Button)dlg.Controls["btnAdd"]).PerformClick();
+                        ((Button)dlg.Controls["btnOK"]).PerformClick();
+                    };
+                    timer.Start();
+                    Invoke(form, "btnCopyCircuit_Click");
+                }
+                XmlIOTests.Find(db, 1, 2).Clear();
+                Invoke(form, "tspCopy_Click");
+                foreach (ListViewItem item in Get<ListView>(form, "lstCircuitList").Items)
+                    item.Selected = item.Text == "1-1" || item.Text == "1-2";
+                Invoke(form, "tspPaste_Click");
+
+                Assert.Equal(ControlModes.Hwat, XmlIOTests.Find(db, 1, 1).ControlMode);
+                foreach (int relay in new[] { 2, 4, 5 })
+                {
+                    Circuit copy = XmlIOTests.Find(db, 1, relay);
+                    Assert.Equal(ControlModes.FrostHeave, copy.ControlMode);
+                    Assert.Equal(SetpointModes.Variable, copy.SetpointMode);
+                    Assert.Equal(frost.MondaySchedule, copy.MondaySchedule);
+                    Assert.Equal("Copy of Circuit 1-3", copy.ID);
+                }
+            });
+        }
     }
 }

@@ -112,6 +112,15 @@ namespace RALNONO_Integrator.Tests
         }
 
         [Fact]
+        public void TemperatureMonitorStaysOneOverSaveAndOpen()
+        {
+            string path = Path.GetTempFileName();
+            XmlIO.SaveToXml(path, SampleDatabase());
+            XmlIO.SaveToXml(path, XmlIO.LoadFromXml(path));
+            Assert.Equal(DeviceTypes.TemperatureMonitor, XmlIO.LoadFromXml(path).DeviceList.Find(100).DeviceType);
+        }
+
+        [Fact]
         public void ForeignRootIsRefused()
         {
             string path = Path.GetTempFileName();
