@@ -775,10 +775,13 @@ namespace RALNONO_Integrator
 
         /// <summary>
         /// The command line's load: opens the file named by _CurrentFilePath as File > Open does.
+        /// True when the file loaded.
         /// </summary>
-        internal void ImportFile()
+        internal bool ImportFile()
         {
+            AccsCircuitDatabase before = this._CircuitDatabase;
             this.OpenFile(this._CurrentFilePath);
+            return this._CircuitDatabase != before;
         }
 
         /// <summary>
@@ -921,8 +924,9 @@ namespace RALNONO_Integrator
         }
 
         /// <summary>
-        /// Yes saves and then closes; No closes without saving; Cancel keeps the form open. User
-        /// settings are saved only when the close goes ahead.
+        /// Yes saves and then closes, or keeps the form open if nothing was saved; No closes
+        /// without saving; Cancel keeps the form open. User settings are saved only when the close
+        /// goes ahead.
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -938,7 +942,7 @@ namespace RALNONO_Integrator
 
                     case DialogResult.Yes:
                         this.SaveFile();
-                        e.Cancel = false;
+                        e.Cancel = this._CircuitDatabase.DataChanged;
                         break;
 
                     case DialogResult.Cancel:
