@@ -187,5 +187,50 @@ namespace RALNONO_Integrator.Tests
                 }
             });
         }
+
+        [Fact]
+        public void SelectingCircuitsChangesNothing()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Circuit c910 = XmlIOTests.Find(db, 2, 1);
+                c910.RtdC.Address = 2;
+                c910.RtdC.Number = 3;
+                db.ResetDataChanged();
+                foreach (string address in new[] { "2-1", "1-3", "1-2", "1-1", "TM-A", "1-4", "2-1" })
+                    Select(form, address);
+                Assert.False(db.DataChanged);
+                Assert.Equal(3, c910.RtdC.Number);
+            });
+        }
+
+        [Fact]
+        public void ChosenSnowMeltingModeIsTakenWithItsOptions()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Select(form, "1-4");
+                Get<ComboBox>(form, "cbxControlMode").SelectedValue = ControlModes.SnowMelting;
+                Circuit circuit = XmlIOTests.Find(db, 1, 4);
+                Assert.Equal(ControlModes.SnowMelting, circuit.ControlMode);
+                Assert.True(Get<GroupBox>(form, "gbxRgsmControl").Visible);
+                Assert.Equal(circuit.RgsmControlMode, Get<ComboBox>(form, "cbxRgsmControlMode").SelectedValue);
+                Assert.Equal("55", Get<TextBox>(form, "txtRgsmHighTempOverride").Text);
+            });
+        }
+
+        [Fact]
+        public void ChosenModeShowsTheCircuitsValues()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Select(form, "1-1");
+                Select(form, "1-4");
+                Get<ComboBox>(form, "cbxControlMode").SelectedValue = ControlModes.PipeFreeze;
+                Circuit pipe = XmlIOTests.Find(db, 1, 4);
+                Assert.Equal(pipe.TemperatureControlMode, Get<ComboBox>(form, "cbxTempControlMode").SelectedValue);
+                Assert.Equal(pipe.MaintainTemperature.ToString(), Get<TextBox>(form, "txtMaintain").Text);
+            });
+        }
     }
 }

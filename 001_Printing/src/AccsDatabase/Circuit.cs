@@ -1069,7 +1069,7 @@ namespace AccsDatabase
             {
                 this.RgsmControlMode = RgsmControlModes.AmbientTemp;
                 this.RgsmPowerOffDelay = Constants.DefaultRfgtPowerOffDelay;
-                this.RgsmHighTempOverride = Constants.DefaultRfgtHighTempOverride;
+                this.RgsmHighTempOverride = Constants.DefaultHighTempOverride;
                 this.RfgtAmbientControlRangeMin = Constants.DefaultRfgtAmbientControlRangeMin;
                 this.RfgtAmbientControlRangeMax = Constants.DefaultRfgtAmbientControlRangeMax;
             }
