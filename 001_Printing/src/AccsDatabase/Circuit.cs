@@ -102,8 +102,9 @@ namespace AccsDatabase
 
             Address = address;
             RelayNumber = relayNumber;
-            ControlMode = controlMode;
+            // The device type is set first, so the mode's defaults are those of this device.
             DeviceType = deviceType;
+            ControlMode = controlMode;
             // A C910 circuit in a sensing mode gets RTD A mapped to its own address as sensor 1;
             // HWAT and unassigned circuits start with no RTD mapped.
             if (deviceType == DeviceTypes.C910 && controlMode != ControlModes.Hwat && controlMode != ControlModes.Unassigned)
