@@ -71,6 +71,20 @@ namespace RALNONO_Integrator.Tests
         }
 
         [Fact]
+        public void LoadedC910PipeFreezeKeepsExternalControlOnSensorC()
+        {
+            AccsCircuitDatabase saved = SampleDatabase();
+            Circuit pipe = Find(saved, 2, 1);
+            pipe.ControlMode = ControlModes.PipeFreeze;
+            pipe.RtdC.Address = 2;
+            pipe.RtdC.Number = 3;
+            string path = Path.GetTempFileName();
+            XmlIO.SaveToXml(path, saved);
+            Assert.Equal(RtdControlModes.ExternalControl, Find(XmlIO.LoadFromXml(path), 2, 1).RtdC.TempControlMode);
+            File.Delete(path);
+        }
+
+        [Fact]
         public void SavedDatabaseLoadsBackTheSame()
         {
             AccsCircuitDatabase saved = SampleDatabase();
