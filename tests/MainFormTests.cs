@@ -232,5 +232,21 @@ namespace RALNONO_Integrator.Tests
                 Assert.Equal(pipe.MaintainTemperature.ToString(), Get<TextBox>(form, "txtMaintain").Text);
             });
         }
+
+        [Fact]
+        public void ValidatingTheShownBoxesAsCloseDoesChangesNothing()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                db.ResetDataChanged();
+                Select(form, "1-1");
+                form.ValidateChildren();
+                Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "tpgTempValues");
+                form.ValidateChildren();
+                Select(form, "1-3");
+                form.ValidateChildren();
+                Assert.False(db.DataChanged);
+            });
+        }
     }
 }

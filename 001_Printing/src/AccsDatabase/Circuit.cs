@@ -294,6 +294,8 @@ namespace AccsDatabase
             get { return _MaintainTemperature; }
             set
             {
+                if (value == _MaintainTemperature)
+                    return;
                 // Constants.CurrentCircuit is set before the range check, which suggests the
                 // Min/Max limits depend on the current circuit; it must point at this circuit
                 // before any limit is read.
@@ -342,6 +344,8 @@ namespace AccsDatabase
             get { return _EconomyTemperature; }
             set
             {
+                if (value == _EconomyTemperature)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
 
@@ -360,6 +364,8 @@ namespace AccsDatabase
             get { return _Deadband; }
             set
             {
+                if (value == _Deadband)
+                    return;
                 double temp = Math.Round(value, 2);
 
                 if (temp >= Constants.MinDeadband && temp <= Constants.MaxDeadband)
@@ -377,6 +383,8 @@ namespace AccsDatabase
             get { return _HighTemperatureAlarm; }
             set
             {
+                if (value == _HighTemperatureAlarm)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
 
@@ -396,6 +404,8 @@ namespace AccsDatabase
             get { return _LowTemperatureAlarm; }
             set
             {
+                if (value == _LowTemperatureAlarm)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
 
@@ -415,6 +425,8 @@ namespace AccsDatabase
             get { return _HighTemperatureCutout; }
             set
             {
+                if (value == _HighTemperatureCutout)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
 
@@ -433,6 +445,8 @@ namespace AccsDatabase
             get { return _HighTemperatureCutoutEnabled; }
             set
             {
+                if (value == _HighTemperatureCutoutEnabled)
+                    return;
                 _HighTemperatureCutoutEnabled = value;
                 DataChanged = true;
             }
@@ -443,6 +457,8 @@ namespace AccsDatabase
             get { return _TemperatureAlarmFilter; }
             set
             {
+                if (value == _TemperatureAlarmFilter)
+                    return;
                 Constants.CurrentCircuit = this;
                 if (value >= 0 && value <= 999)
                 {
@@ -459,6 +475,8 @@ namespace AccsDatabase
             get { return _GroundFaultCurrentAlarm; }
             set
             {
+                if (value == _GroundFaultCurrentAlarm)
+                    return;
                 Constants.CurrentCircuit = this;
                 if (value >= 10 && value <= 200)
                 {
@@ -476,6 +494,8 @@ namespace AccsDatabase
             get { return _GroundFaultCurrentTrip; }
             set
             {
+                if (value == _GroundFaultCurrentTrip)
+                    return;
                 Constants.CurrentCircuit = this;
                 if (value >= 10 && value <= 200)
                 {
@@ -664,6 +684,8 @@ namespace AccsDatabase
             get { return _HwatAmbientTemperature; }
             set 
             {
+                if (value == _HwatAmbientTemperature)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
                 
@@ -684,6 +706,8 @@ namespace AccsDatabase
             get { return _HwatPowerFactor; }
             set 
             {
+                if (value == _HwatPowerFactor)
+                    return;
                 Constants.CurrentCircuit = this;
                 if (value >= Constants.MinPowerFactor && value <= Constants.MaxPowerFactor)
                 {
@@ -732,6 +756,8 @@ namespace AccsDatabase
             get { return _PascMinAmbient; }
             set 
             {
+                if (value == _PascMinAmbient)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
                 if (temp >= Constants.MinPascMinAmbient && temp <= Constants.MaxPascMinAmbient)
@@ -779,6 +805,8 @@ namespace AccsDatabase
             get { return _RGSMPowerOffDelay; }
             set
             {
+                if (value == _RGSMPowerOffDelay)
+                    return;
                 if (value >= Constants.MinPowerOffDelay && value <= Constants.MaxPowerOffDelay)
                 {
                     _RGSMPowerOffDelay = value;
@@ -796,6 +824,8 @@ namespace AccsDatabase
             get { return _RFGTAmbientControlRangeMin; }
             set
             {
+                if (value == _RFGTAmbientControlRangeMin)
+                    return;
                 // Unlike the other setters, the value is stored even when out of range while
                 // errors are ignored, so defaults from SetDefaults are applied whatever the
                 // current limits are.
@@ -815,6 +845,8 @@ namespace AccsDatabase
             get { return _RFGTAmbientControlRangeMax; }
             set
             {
+                if (value == _RFGTAmbientControlRangeMax)
+                    return;
                 if ((value >= Constants.MinRfgtAmbientControlRangeMax && value <= Constants.MaxRfgtAmbientControlRangeMax) || _IgnoreErrors)
                 {
                     _RFGTAmbientControlRangeMax = value;
@@ -831,6 +863,8 @@ namespace AccsDatabase
             get { return _PascPowerAdjust; }
             set 
             {
+                if (value == _PascPowerAdjust)
+                    return;
                 Constants.CurrentCircuit = this;
                 if (value >= 10 && value <= 200)
                 {
@@ -847,6 +881,8 @@ namespace AccsDatabase
             get { return _FLHTAmbientOverride; }
             set 
             {
+                if (value == _FLHTAmbientOverride)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
                 if (temp >= Constants.MinFlhtAmbientOverride && temp <= Constants.MaxFlhtAmbientOverride)
@@ -864,6 +900,8 @@ namespace AccsDatabase
             get { return _RGSMHighTempOverride; }
             set
             {
+                if (value == _RGSMHighTempOverride)
+                    return;
                 Constants.CurrentCircuit = this;
                 double temp = Math.Round(value, 2);
                 double minTemp;

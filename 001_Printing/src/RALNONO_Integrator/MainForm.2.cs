@@ -754,10 +754,14 @@ namespace RALNONO_Integrator
                 String.Format(Resources.SaveChangesMessage, _CurrentFileShortName), Resources.SaveChangesCaption,
                 MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
-            // Yes saves before returning. A cancelled Save As still returns Yes, so callers cannot
-            // tell from this result whether the file was written.
+            // Yes saves before returning. A Yes that wrote nothing (a cancelled Save As) answers
+            // Cancel, so the caller stops and the edits stay.
             if (result == DialogResult.Yes)
+            {
                 SaveFile();
+                if (_CircuitDatabase.DataChanged)
+                    result = DialogResult.Cancel;
+            }
 
             return result;
         }

@@ -728,7 +728,7 @@ namespace RALNONO_Integrator
         /// </summary>
         void tspNew_Click(object sender, EventArgs e)
         {
-            // Cancel in the save prompt aborts the action; Yes or No both go ahead.
+            // Cancel in the save prompt, or a Yes that saved nothing, aborts the action.
             if (_CircuitDatabase.DataChanged && SaveChangesPrompt() == DialogResult.Cancel)
                 return;
 
