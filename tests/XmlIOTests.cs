@@ -34,6 +34,9 @@ namespace RALNONO_Integrator.Tests
             pipe.ControlMode = ControlModes.PipeFreeze;
             pipe.TemperatureControlMode = TemperatureControlModes.Pasc;
             pipe.PascMinPipeSize = PascPipeSizes.One;
+            pipe.MaintainTemperature = 50;
+            pipe.Deadband = 4;
+            pipe.FailsafeMode = FailsafeModes.FailOff;
             pipe.RtdA.Address = 33;
             pipe.RtdA.Number = 7;
 
@@ -102,6 +105,8 @@ namespace RALNONO_Integrator.Tests
                     continue;
                 Assert.Equal(a.MaintainTemperature, b.MaintainTemperature);
                 Assert.Equal(a.EconomyTemperature, b.EconomyTemperature);
+                Assert.Equal(a.Deadband, b.Deadband);
+                Assert.Equal(a.FailsafeMode, b.FailsafeMode);
                 Assert.Equal(a.RtdA.Address, b.RtdA.Address);
                 Assert.Equal(a.RtdA.Number, b.RtdA.Number);
             }

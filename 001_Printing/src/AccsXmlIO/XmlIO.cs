@@ -809,6 +809,12 @@ namespace AccsXmlIO
             storeCircuit.ID = _CircuitBuff.ID ?? String.Empty;
             storeCircuit.CircuitMode = _CircuitBuff.CircuitMode;
             storeCircuit.ControlMode = _CircuitBuff.ControlMode;
+            // fuel oil, pipe freeze sets temp control mode before the values that choosing PASC resets
+            if (isFuelOil || isPipeFreeze)
+            {
+                storeCircuit.TemperatureControlMode = _CircuitBuff.TemperatureControlMode;
+            }
+
             storeCircuit.FailsafeMode = _CircuitBuff.FailSafeMode;
 
             // hwat?
@@ -878,12 +884,6 @@ namespace AccsXmlIO
             catch (Exception)
             {
                 // do nothing, bad data in the xml file
-            }
-
-            // fuel oil, pipe freeze sets temp control mode
-            if (isFuelOil || isPipeFreeze)
-            {
-                storeCircuit.TemperatureControlMode = _CircuitBuff.TemperatureControlMode;
             }
 
             if (isHeatCycle || isFloorHeating || isGreasyWaste || isFrostHeave)
