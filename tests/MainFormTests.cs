@@ -84,6 +84,16 @@ namespace RALNONO_Integrator.Tests
         }
 
         [Fact]
+        public void TemperatureMonitorSelectedFirstShowsItsCircuitMode()
+        {
+            WithOpenedSample((form, db) =>
+            {
+                Select(form, "TM-A");
+                Assert.Equal(XmlIOTests.Find(db, 100, 1).CircuitMode, Get<ComboBox>(form, "cbxCircuitMode").SelectedValue);
+            });
+        }
+
+        [Fact]
         public void CelsiusShowsConvertedValuesAndStoresFahrenheit()
         {
             WithOpenedSample((form, db) =>

@@ -520,6 +520,9 @@ namespace RALNONO_Integrator
 
             if (clearCircuitModeList)
             {
+                // Mono keeps a cleared binding listening, so it stops writing first.
+                foreach (Binding binding in cbxCircuitMode.DataBindings)
+                    binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
                 cbxCircuitMode.DataBindings.Clear();
                 cbxCircuitMode.DataSource = null;
                 cbxCircuitMode.Items.Clear();
