@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Threading;
 using AccsDatabase;
 using AccsXmlIO;
 using ControllerStandIn;
@@ -160,6 +163,52 @@ namespace RALNONO_Integrator.Tests
                 Print.TextChanged -= onText;
                 TCPIPClient.CloseTCPIPPort();
                 controller.Stop();
+            }
+        }
+
+        [Fact]
+        public void AnswerAfterTheTimeoutIsNotTakenForTheNextRequest()
+        {
+            // Answers each one-register read with its start register, and its first answer 1.5 s late.
+            var listener = new TcpListener(IPAddress.Loopback, 502);
+            listener.Start();
+            var controller = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    {
+                        NetworkStream stream = client.GetStream();
+                        byte[] request = new byte[12];
+                        for (int count = 0; stream.Read(request, 0, 12) == 12; count++)
+                        {
+                            Thread.Sleep(count == 0 ? 1500 : 0);
+                            byte[] answer = { request[0], request[1], 0, 0, 0, 5, request[6], 4, 2, request[8], request[9] };
+                            stream.Write(answer, 0, answer.Length);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // The client has gone.
+                }
+            });
+            controller.Start();
+            try
+            {
+                TCPIPClient.OpenTCPIPPort("127.0.0.1");
+                var sensorModbus = new SensorModbus();
+                short[] buffer = new short[1];
+                Assert.True(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 7, 1, buffer));
+                Assert.Equal(7, buffer[0]);
+                Assert.True(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 9, 1, buffer));
+                Assert.Equal(9, buffer[0]);
+            }
+            finally
+            {
+                TCPIPClient.CloseTCPIPPort();
+                listener.Stop();
+                controller.Join();
             }
         }
     }

@@ -84,8 +84,14 @@ namespace EltaRia
                 }
                 _Stream.Write(request, 0, request.Length);
 
-                byte[] header = ReadBytes(7);
-                byte[] answer = ReadBytes(((header[4] << 8) | header[5]) - 1);
+                // Answers to earlier requests that came after their timeout are skipped.
+                byte[] header, answer;
+                do
+                {
+                    header = ReadBytes(7);
+                    answer = ReadBytes(((header[4] << 8) | header[5]) - 1);
+                }
+                while (header[0] != request[0] || header[1] != request[1]);
                 if ((answer[0] & 0x80) != 0)
                 {
                     _LastError = answer[1];

@@ -49,11 +49,16 @@ static int transact(uint16_t unit, const uint8_t *pdu, int pdu_len, uint8_t *ans
     frame[5] = (pdu_len + 1) & 0xFF;
     frame[6] = (uint8_t)unit;
     memcpy(frame + 7, pdu, pdu_len);
-    if (send(sock, frame, 7 + pdu_len, MSG_NOSIGNAL) != 7 + pdu_len || !read_all(header, 7))
+    if (send(sock, frame, 7 + pdu_len, MSG_NOSIGNAL) != 7 + pdu_len)
         return 0;
-    len = ((header[4] << 8) | header[5]) - 1;
-    if (len < 1 || len > 253 || !read_all(answer, len))
-        return 0;
+    /* Answers to earlier requests that came after their timeout are skipped. */
+    do {
+        if (!read_all(header, 7))
+            return 0;
+        len = ((header[4] << 8) | header[5]) - 1;
+        if (len < 1 || len > 253 || !read_all(answer, len))
+            return 0;
+    } while (header[0] != frame[0] || header[1] != frame[1]);
     if (answer[0] & 0x80) {
         last_error = answer[1];
         return 0;
