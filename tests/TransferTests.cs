@@ -171,6 +171,7 @@ namespace RALNONO_Integrator.Tests
         {
             // Answers each one-register read with its start register, and its first answer 1.5 s late.
             var listener = new TcpListener(IPAddress.Loopback, 502);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             listener.Start();
             var controller = new Thread(() =>
             {
