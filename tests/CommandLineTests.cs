@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.IO;
 using AccsDatabase;
 using AccsXmlIO;
@@ -25,7 +26,7 @@ namespace RALNONO_Integrator.Tests
             string path = Path.GetTempFileName();
             XmlIO.SaveToXml(path, db);
 
-            typeof(XmlIO).Assembly.EntryPoint.Invoke(null, new object[] { new[] { path, "-backfill", "-redundancy" } });
+            typeof(XmlIO).Assembly.EntryPoint.Invoke(null, new object[] { new[] { path, "-backfill", "-redundancy", "-quickexit" } });
 
             AccsCircuitDatabase saved = XmlIO.LoadFromXml(path);
             Assert.Equal(ControlModes.Unassigned, XmlIOTests.Find(saved, 2, 5).ControlMode);
@@ -33,6 +34,23 @@ namespace RALNONO_Integrator.Tests
             Assert.Equal(3, moved.RtdA.Number);
             Assert.Equal(RtdControlModes.AmbientControl, moved.RtdA.TempControlMode);
             Assert.Equal(5, moved.RtdC.Number);
+        }
+
+        [Fact]
+        public void FileWithoutQuickExitStaysOpenInTheWindow()
+        {
+            string path = Path.GetTempFileName();
+            XmlIO.SaveToXml(path, XmlIOTests.SampleDatabase());
+            // A program of its own, since the end of a main window's message loop reaches the
+            // test host's other forms under Mono.
+            var start = new ProcessStartInfo("mono", "\"" + typeof(XmlIO).Assembly.Location + "\" \"" + path + "\"") { UseShellExecute = false };
+            using (Process program = Process.Start(start))
+            {
+                bool ended = program.WaitForExit(5000);
+                if (!ended)
+                    program.Kill();
+                Assert.False(ended);
+            }
         }
     }
 }

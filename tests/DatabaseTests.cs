@@ -37,6 +37,9 @@ namespace RALNONO_Integrator.Tests
 
             Assert.Single(errors);
             Assert.Equal(50, circuit.MaintainTemperature);
+
+            Assert.Throws<RtdOutOfRangeException>(() => circuit.RtdB.Address = 150);
+            Assert.Equal(0, circuit.RtdB.Address);
         }
 
         [Fact]

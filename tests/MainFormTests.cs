@@ -102,6 +102,10 @@ namespace RALNONO_Integrator.Tests
                 typeof(MainForm).GetMethod("tspTemperatureUnits_Click", Private).Invoke(form, new object[] { Get<ToolStripMenuItem>(form, "tspCelsius"), EventArgs.Empty });
                 TextBox maintain = Get<TextBox>(form, "txtMaintain");
                 Assert.Equal("49", maintain.Text);
+                // Limits tied to the 120 °F (48.89 °C) maintain are absolute temperatures.
+                ToolTip tips = Get<ToolTip>(form, "toolTip");
+                Assert.Equal("4 to 49°C", tips.GetToolTip(Get<TextBox>(form, "txtLowTempAlarm")));
+                Assert.StartsWith("52 to ", tips.GetToolTip(Get<TextBox>(form, "txtHighTempAlarm")));
 
                 // Mono writes a binding back only once its box has been shown.
                 Get<TabControl>(form, "tabControl").SelectedTab = Get<TabPage>(form, "tpgTempValues");
@@ -109,6 +113,9 @@ namespace RALNONO_Integrator.Tests
                 maintain.Text = "50";
                 maintain.DataBindings[0].WriteValue();
                 Assert.Equal(122, XmlIOTests.Find(db, 1, 1).MaintainTemperature);
+
+                Select(form, "1-3");
+                Assert.Equal("4 to 32°C", tips.GetToolTip(Get<TextBox>(form, "txtRgsmHighTempOverride")));
             });
         }
 

@@ -81,6 +81,40 @@ namespace RALNONO_Integrator.Tests
         }
 
         [Fact]
+        public void PagesKeepTheTitleOnOneLineAndTheBodyAboveTheFooter()
+        {
+            // Margins of 1.5 inch at the sides, as Page Setup may give.
+            var titleBounds = new Rectangle(150, 100, 550, 900);
+            var title = new Bitmap(850, 300);
+            title.SetResolution(100, 100);
+            Graphics graphics = Graphics.FromImage(title);
+            graphics.Clear(Color.White);
+            var heading = new PrintPrimitiveBriderexHeading();
+            heading.Draw(new PagedEngine(), titleBounds.Top, graphics, titleBounds);
+            for (int y = titleBounds.Top + (int)heading.CalculateHeight(new PagedEngine(), graphics, titleBounds) + 1; y < title.Height; y++)
+                for (int x = 0; x < title.Width; x++)
+                    Assert.Equal(Color.White.ToArgb(), title.GetPixel(x, y).ToArgb());
+
+            var margins = new Rectangle(100, 100, 650, 900);
+            AccsCircuitDatabase db = XmlIOTests.SampleDatabase();
+            for (int address = 3; address <= 60; address++)
+                if (address != 33)
+                    db.Circuits.Add(new Device(address, DeviceTypes.PCM));
+            PagedEngine engine = Build(db);
+            List<Bitmap> pages = engine.PrintPages();
+            Assert.Equal(pages.Count, (int)typeof(PrintEngine).GetField("_numPages", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine));
+
+            // Below the body only the footer is drawn, as on a page with no body.
+            engine.Clear();
+            Bitmap footerOnly = engine.PrintPages()[0];
+            int footerTop = margins.Bottom - (int)engine.Footer.CalculateHeight(engine, Graphics.FromImage(footerOnly), margins);
+            foreach (Bitmap page in pages)
+                for (int y = footerTop; y < page.Height; y++)
+                    for (int x = 0; x < page.Width; x++)
+                        Assert.Equal(footerOnly.GetPixel(x, y).ToArgb(), page.GetPixel(x, y).ToArgb());
+        }
+
+        [Fact]
         public void OnlyAssignedCircuitsGetSettings()
         {
             AccsCircuitDatabase db = XmlIOTests.SampleDatabase();

@@ -1452,10 +1452,10 @@ namespace AccsDatabase
             }
 
             public ValueOutOfRangeException(string errorMessage)
-                : base(errorMessage) { }
+                : base(errorMessage) { this.errorMessage = errorMessage; }
 
             public ValueOutOfRangeException(string errorMessage, Exception innerEx)
-                : base(errorMessage, innerEx) { }
+                : base(errorMessage, innerEx) { this.errorMessage = errorMessage; }
         }
 
         public class CircuitAlreadyExistsException : Exception

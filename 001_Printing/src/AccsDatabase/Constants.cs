@@ -842,7 +842,7 @@ namespace AccsDatabase
                 {
                     // A stored ambient of 0 is treated as "not entered", so the application
                     // default (70 F) is used instead.
-                    case ControlModes.Hwat: double ambient = _WorkingCircuit.HwatAmbientTemperature == 0 ? DefaultAmbientTemp : _WorkingCircuit.HwatAmbientTemperature;
+                    case ControlModes.Hwat: double ambient = _WorkingCircuit.HwatAmbientTemperature == 0 ? HwatAmbientTemp : _WorkingCircuit.HwatAmbientTemperature;
                                             // Ambient bands are 10 F wide starting at
                                             // HwatAmbientMin (60 F), and the int cast truncates.
                                             // Examples: 70 -> band 1, 89 -> band 2, 90 -> band 3.
@@ -937,17 +937,17 @@ namespace AccsDatabase
             {
                 switch (_WorkingCircuit.ControlMode)
                 {
-                    case ControlModes.Hwat: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2);
-                    case ControlModes.FrostHeave: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2);
+                    case ControlModes.Hwat: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2);
+                    case ControlModes.FrostHeave: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2);
                     // FloorHeating uses a fixed upper limit (60 F) rather than one tied to its
                     // maintain setpoint.
                     case ControlModes.FloorHeating: return MaxFlhtLowTemp;
-                    case ControlModes.FuelOil: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2);
-                    case ControlModes.PipeFreeze: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2);
-                    case ControlModes.GreasyWaste: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2);
-                    case ControlModes.RoofGutter: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
-                    case ControlModes.SnowMelting: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
-                    case ControlModes.TempMonitor: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
+                    case ControlModes.FuelOil: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2);
+                    case ControlModes.PipeFreeze: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2);
+                    case ControlModes.GreasyWaste: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2);
+                    case ControlModes.RoofGutter: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
+                    case ControlModes.SnowMelting: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
+                    case ControlModes.TempMonitor: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.HighTemperatureAlarm), 2);
                     default: return 999;
                 }
             }
@@ -959,15 +959,15 @@ namespace AccsDatabase
             {
                 switch (_WorkingCircuit.ControlMode)
                 {
-                    case ControlModes.Hwat: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(HwatHighTempMinOffset);
-                    case ControlModes.FrostHeave: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FfhvHighTempMinOffset);
-                    case ControlModes.FloorHeating: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FlhtHighTempMinOffset);
+                    case ControlModes.Hwat: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(HwatHighTempMinOffset);
+                    case ControlModes.FrostHeave: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FfhvHighTempMinOffset);
+                    case ControlModes.FloorHeating: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FlhtHighTempMinOffset);
                     case ControlModes.FuelOil: return MinFmfoHighTemp;
                     case ControlModes.PipeFreeze: return MinPfrzHighTemp;
-                    case ControlModes.GreasyWaste: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FmgwHighTempMinOffset);
+                    case ControlModes.GreasyWaste: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.MaintainTemperature), 2) + InCurrentDeltaTempUnits(FmgwHighTempMinOffset);
                     case ControlModes.RoofGutter: return MinRfgtHighTemp;
                     case ControlModes.SnowMelting: return MinSmltHighTemp;
-                    case ControlModes.TempMonitor: return System.Math.Round(InCurrentDeltaTempUnits(_WorkingCircuit.LowTemperatureAlarm), 2);
+                    case ControlModes.TempMonitor: return System.Math.Round(InCurrentTempUnits(_WorkingCircuit.LowTemperatureAlarm), 2);
                     default: return -999;
                 }
             }
@@ -1042,12 +1042,12 @@ namespace AccsDatabase
         }
 
         /// <summary>
-        /// Returned without unit conversion, unlike the Min/MaxRfgtHighTempOverride properties,
-        /// which do convert.
+        /// The same converted limits as the Min/MaxRfgtHighTempOverride and
+        /// Min/MaxSmltHighTempOverride properties, chosen by the application.
         /// </summary>
-        public static double MinHighTempOverride { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.RoofGutter: return RfgtHighTempOverrideMin; case ControlModes.SnowMelting: return SmltHighTempOverrideMin; default: return -999; } } }
+        public static double MinHighTempOverride { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.RoofGutter: return MinRfgtHighTempOverride; case ControlModes.SnowMelting: return MinSmltHighTempOverride; default: return -999; } } }
 
-        public static double MaxHighTempOverride { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.RoofGutter: return RfgtHighTempOverrideMax; case ControlModes.SnowMelting: return SmltHighTempOverrideMax; default: return -999; } } }
+        public static double MaxHighTempOverride { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.RoofGutter: return MaxRfgtHighTempOverride; case ControlModes.SnowMelting: return MaxSmltHighTempOverride; default: return -999; } } }
 
         #endregion
 

@@ -51,7 +51,7 @@ namespace AccsDatabase
                     return;
 
                 // Range check on RTD address
-                if (value < 0 && value > MaxAddress)
+                if (value < MinAddress || value > MaxAddress)
                     throw new RtdOutOfRangeException(value + " is not a valid RTD address");
 
                 _Address = value;

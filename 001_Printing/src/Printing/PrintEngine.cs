@@ -58,12 +58,14 @@ namespace Printing
         /// </summary>
         public void ShowPreview()
         {
-            PrintPreviewDialog printPreview = new PrintPreviewDialog();
-            printPreview.Height = 600;
-            printPreview.Width = 800;
-            printPreview.UseAntiAlias = true;
-            printPreview.Document = this;
-            printPreview.ShowDialog();
+            using (PrintPreviewDialog printPreview = new PrintPreviewDialog())
+            {
+                printPreview.Height = 600;
+                printPreview.Width = 800;
+                printPreview.UseAntiAlias = true;
+                printPreview.Document = this;
+                printPreview.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -389,8 +391,8 @@ namespace Printing
 
             bool stopPrinting = false;
             // The pre-increment moves past the primitive that ended the previous page. A page
-            // break is therefore consumed and not printed again, but an element that crossed the
-            // bottom margin has already been drawn and is not repeated.
+            // break is therefore consumed and not printed again; an element that would cross the
+            // bottom of the body is handed back and starts the next page.
             while (++_primitiveIndex < _printScript.Count)
             {
                 IPrintPrimitive nextPrimitive = (IPrintPrimitive)_printScript[_primitiveIndex];
@@ -414,6 +416,16 @@ namespace Printing
                 else if (nextPrimitive is PrintPrimitiveNoColumns)
                 {
                     columnState = ColumnState.NoColumn;
+                }
+
+                // An element that would cross the bottom of the body is left for the next page,
+                // unless it is the first on this page and taller than the whole body.
+                float elementTop = columnState == ColumnState.ColumnOne ? columnYPos : columnState == ColumnState.ColumnTwo ? column2YPos : yPos;
+                if (elementTop > mainPagaBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPagaBounds : columnBounds) > mainPagaBounds.Bottom)
+                {
+                    --_primitiveIndex;
+                    stopPrinting = true;
+                    break;
                 }
 
                 // Marker primitives fall through to this switch and measure 0, so they draw
@@ -451,9 +463,8 @@ namespace Printing
                         break;
                 }
 
-                // Overflow is checked only after the element is drawn, so the element that crosses
-                // the bottom margin prints past it on this page.
-                if (yPos > e.MarginBounds.Bottom)
+                // Only an element taller than the whole body gets here past its bottom.
+                if (yPos > mainPagaBounds.Bottom)
                 {
                     stopPrinting = true;
                     break;
@@ -513,6 +524,14 @@ namespace Printing
                         columnState = ColumnState.NoColumn;
                     }
 
+                    float elementTop = columnState == ColumnState.ColumnOne ? columnYPos : columnState == ColumnState.ColumnTwo ? column2YPos : yPos;
+                    if (elementTop > mainPagaBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPagaBounds : columnBounds) > mainPagaBounds.Bottom)
+                    {
+                        --primitiveIndex;
+                        stopPrinting = true;
+                        break;
+                    }
+
                     switch (columnState)
                     {
                         case ColumnState.NoColumn:
@@ -537,7 +556,7 @@ namespace Printing
                             break;
                     }
 
-                    if (yPos > e.MarginBounds.Bottom)
+                    if (yPos > mainPagaBounds.Bottom)
                     {
                         stopPrinting = true;
                         break;

@@ -35,13 +35,12 @@ namespace Printing
             // drawn smaller, so the drawn run is slightly narrower than the measured one.
             int point1 = middlePoint - (measuredWidth / 2);
             int point2 = point1 + (int)Math.Round(graphics.MeasureString("Quamevo", font).Width);
-            int point3 = point2 + (int)Math.Round(graphics.MeasureString("®", new Font("Arial",8)).Width);
+            int point3 = point2 + (int)Math.Round(graphics.MeasureString("®", font2).Width);
 
             Rectangle part1Position = new Rectangle(point1, (int)yPos, elementBounds.Width, elementBounds.Height);
-            // Width is the element width minus an absolute x position. This only gives the
-            // remaining space when the element's left edge is near 0.
-            Rectangle part2Position = new Rectangle(point2, (int)yPos, elementBounds.Width - point2, elementBounds.Height);
-            Rectangle part3Position = new Rectangle(point3, (int)yPos, elementBounds.Width - point3, elementBounds.Height);
+            // Each part gets the space from its x position to the element's right edge.
+            Rectangle part2Position = new Rectangle(point2, (int)yPos, elementBounds.Right - point2, elementBounds.Height);
+            Rectangle part3Position = new Rectangle(point3, (int)yPos, elementBounds.Right - point3, elementBounds.Height);
 
             graphics.DrawString("Quamevo", font, engine.PrintBrush, part1Position);
             graphics.DrawString("®", font2, engine.PrintBrush, part2Position);

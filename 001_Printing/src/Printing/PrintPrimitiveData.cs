@@ -22,7 +22,7 @@ namespace Printing
 
         public float CalculateHeight(PrintEngine engine, Graphics graphics, Rectangle elementBounds)
         {
-            Size maxSize = new Size((int)(elementBounds.Width - graphics.MeasureString(Caption, engine.PrintFont).Width), elementBounds.Height);
+            Size maxSize = new Size((int)(elementBounds.Width - graphics.MeasureString(engine.ReplaceTokens(Caption), engine.PrintFont).Width), elementBounds.Height);
             // An empty or null value is measured as sample text, so the row still takes one line
             // of height.
             string dataText = Data == string.Empty || Data == null ? "Example Text" : Data;
@@ -31,7 +31,7 @@ namespace Printing
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
-            float captionWidth = graphics.MeasureString(Caption, engine.PrintFont).Width;
+            float captionWidth = graphics.MeasureString(engine.ReplaceTokens(Caption), engine.PrintFont).Width;
             Rectangle captionPosition = new Rectangle(elementBounds.Left, (int)yPos, elementBounds.Width, elementBounds.Height);
             graphics.DrawString(engine.ReplaceTokens(Caption), engine.PrintFont, engine.PrintBrush, captionPosition);
 

@@ -12,16 +12,18 @@ namespace Printing
     {
         public float CalculateHeight(PrintEngine engine, Graphics graphics, Rectangle elementBounds)
         {
-            Image logo = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png"));
-            // The height is in the image's pixels, used directly as page units.
-            return logo.Height;
+            using (Image logo = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png")))
+                // The height is in the image's pixels, used directly as page units.
+                return logo.Height;
         }
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
-            Image logoImage = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png"));
-            Rectangle logoRectangle = new Rectangle(elementBounds.Left, (int)yPos, logoImage.Width, logoImage.Height);
-            graphics.DrawImage(logoImage, logoRectangle);
+            using (Image logoImage = Image.FromFile(Path.Combine(Application.StartupPath, "Pentair_Logo_Medium.png")))
+            {
+                Rectangle logoRectangle = new Rectangle(elementBounds.Left, (int)yPos, logoImage.Width, logoImage.Height);
+                graphics.DrawImage(logoImage, logoRectangle);
+            }
         }
     }
 }

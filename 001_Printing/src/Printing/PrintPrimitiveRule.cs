@@ -14,9 +14,8 @@ namespace Printing
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle elementBounds)
         {
-            Pen pen = new Pen(engine.PrintBrush, 1);
-
-            graphics.DrawLine(pen, elementBounds.Left, yPos + 2, elementBounds.Right, yPos + 2);
+            using (Pen pen = new Pen(engine.PrintBrush, 1))
+                graphics.DrawLine(pen, elementBounds.Left, yPos + 2, elementBounds.Right, yPos + 2);
         }
     }
 }

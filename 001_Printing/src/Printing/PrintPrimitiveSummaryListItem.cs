@@ -48,9 +48,9 @@ namespace Printing
             float height = 0;
             foreach (string s in strings)
             {
-                // The row height is measured with PrintFont, not _Font, and each string is drawn
-                // unwrapped at a point.
-                float measureHeight = graphics.MeasureString(s, engine.PrintFont).Height;
+                // The row height is measured with the font the row is drawn in, and each string is
+                // drawn unwrapped at a point.
+                float measureHeight = graphics.MeasureString(s, _Font).Height;
                 if (measureHeight > height)
                     height = measureHeight;
             }

@@ -134,6 +134,8 @@ namespace Printing
 
             framePen.Dispose();
             drawingBrush.Dispose();
+            axisLabelFont.Dispose();
+            xAxisFont.Dispose();
         }
     }
 }

@@ -186,6 +186,7 @@ namespace RALNONO_Integrator
 			{
 				this.AddDevice( new Device( dlg.Address, dlg.DeviceType ) );
 			}
+			dlg.Dispose();
 		}
 
 		private void btnRemove_Click( object sender, EventArgs e )

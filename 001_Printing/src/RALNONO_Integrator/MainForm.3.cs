@@ -32,9 +32,9 @@ namespace RALNONO_Integrator
                 string template = Resources.toolTipTemplate;
                 string sTempUnit = "°" + _CircuitDatabase.TemperatureUnits;
                 string sCurrentUnit = Resources.MilliampereUnit;
-                // These tooltips show a fixed range, 999 to 0 minutes for the filter and 10 to 200
+                // These tooltips show a fixed range, 0 to 999 minutes for the filter and 10 to 200
                 // for the mA and % fields, rather than a range from Constants.
-                toolTip.SetToolTip(txtAlarmFilter, String.Format(template, 999, 0, " " + Resources.MinutesUnit));
+                toolTip.SetToolTip(txtAlarmFilter, String.Format(template, 0, 999, " " + Resources.MinutesUnit));
                 toolTip.SetToolTip(txtAmbient, String.Format(template, Math.Round(Constants.MinHwatAmbient), Math.Round(Constants.MaxHwatAmbient), sTempUnit));
                 toolTip.SetToolTip(txtAmbientOverride, String.Format(template, Math.Round(Constants.MinFlhtAmbientOverride), Math.Round(Constants.MaxFlhtAmbientOverride), sTempUnit));
                 toolTip.SetToolTip(txtDeadband, String.Format(template, Math.Round(Constants.MinDeadband), Math.Round(Constants.MaxDeadband), sTempUnit));
@@ -811,17 +811,16 @@ namespace RALNONO_Integrator
                 _Print = new PrintEngine();
 
             if (_CurrentFileShortName == null)
-                Resources.UntitledFileName.ToString();
+                _CurrentFileShortName = Resources.UntitledFileName;
 
             // Circuits are sorted in the database so the printout is in circuit order.
             _CircuitDatabase.Circuits.Sort();
             _Print.FileName = _CurrentFileShortName;
             _Print.LastModifiedDate = _CircuitDatabase.SiteInfo.LastModified;
             PrintTemplate.BuildPrintDocument(_CircuitDatabase, _Print);
+            // The engine is kept, with its page settings, for later calls and released with the
+            // window.
             _Print.ShowPreview();
-            // The print engine is disposed after each use but the field keeps the reference, and
-            // later calls reuse it.
-            _Print.Dispose();
         }
 
         /// <summary>
@@ -833,14 +832,13 @@ namespace RALNONO_Integrator
                 _Print = new PrintEngine();
 
             if (_CurrentFileShortName == null)
-                Resources.UntitledFileName.ToString();
+                _CurrentFileShortName = Resources.UntitledFileName;
 
             _CircuitDatabase.Circuits.Sort();
             _Print.FileName = _CurrentFileShortName;
             _Print.LastModifiedDate = _CircuitDatabase.SiteInfo.LastModified;
             PrintTemplate.BuildPrintDocument(_CircuitDatabase, _Print);
             _Print.ShowPrintDialog();
-            _Print.Dispose();
         }
 
         /// <summary>

@@ -241,6 +241,7 @@ namespace RALNONO_Integrator
             scheduler.ShowDialog();
             // The schedule is taken back from the dialog whatever button closed it.
             this._CurrentCircuit.Schedule = scheduler.Schedule;
+            scheduler.Dispose();
         }
 
         /// <summary>
@@ -260,6 +261,7 @@ namespace RALNONO_Integrator
                 }
                 this.UpdateCircuitList();
             }
+            form.Dispose();
         }
 
         /// <summary>
@@ -647,12 +649,12 @@ namespace RALNONO_Integrator
                             else
                             {
                                 // No empty slot is left, so the number is put back before the
-                                // message. Saving is on again after this, so SaveRtd below still
-                                // runs, using the restored number.
+                                // message and, as for a sensor in use, the slot is not saved.
                                 this._OkToSaveRtd = false;
                                 (sender as ComboBox).SelectedValue = this._CurrentCircuit.Rtds[(int) rtdLetter].Number;
                                 this._OkToSaveRtd = true;
                                 MessageBox.Show(string.Format(Properties.Resources.NoFreeRTDSlotMessage, num, num2), Properties.Resources.NoFreeRTDSlotCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                return;
                             }
                         }
                     }

@@ -473,10 +473,10 @@ namespace RALNONO_Integrator
                                 circuit.Rtds[i].Address = 0;
                                 circuit.Rtds[i].Number = 0;
                                 circuit.Rtds[i].TempControlMode = Circuit.DetermineDefafultRTDMode(circuit, i + 1);
-                                // Takes the slot of the last match found across all circuits,
-                                // which then selects the default mode set on the current circuit's
-                                // combo box below.
-                                circuitNumber = i + 1;
+                                // The current circuit's own match is the slot whose default mode
+                                // its combo box takes below.
+                                if (circuit == _CurrentCircuit)
+                                    circuitNumber = i + 1;
                             }
                         }
                     }

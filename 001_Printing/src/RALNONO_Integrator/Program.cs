@@ -46,15 +46,14 @@ namespace RALNONO_Integrator
                 {
                     if (!one.StartsWith("-")) mainForm._CurrentFilePath = (String)one;
                 }
-                // On this route the form is never passed to Application.Run, so the import and the
-                // optional passes run headless and Main returns when they finish.
+                // The import and the optional passes run before the window is shown; with
+                // -quickexit it is never shown, and Main returns when they finish.
                 // A file that did not load is left as it was.
                 bool loaded = mainForm.ImportFile();
                 if (backfill && loaded) mainForm.BackfillBuses();
                 if (redundancy && loaded) mainForm.RecalculatePrimaries();
-                // This handler is attached without the form being shown, so it takes effect only
-                // if the form is activated later.
                 mainForm.Activated += new EventHandler(Activated);
+                if (!quickExit) Application.Run(mainForm);
             }
             else
             {
