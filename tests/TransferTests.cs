@@ -112,6 +112,95 @@ namespace RALNONO_Integrator.Tests
         }
 
         [Fact]
+        public void CelsiusCircuitWithoutDeadbandGetsTheDefaultDifference()
+        {
+            AccsCircuitDatabase db = XmlIOTests.SampleDatabase();
+            db.TemperatureUnits = TemperatureUnits.C;
+            // Ambient temperature control writes no deadband to the file.
+            XmlIOTests.Find(db, 1, 3).RgsmControlMode = RgsmControlModes.AmbientTemp;
+            string sent = Path.GetTempFileName();
+            XmlIO.SaveToXml(sent, db);
+            var controller = new ModbusController(502, 784);
+            controller.Start();
+            try
+            {
+                UseTcpIp();
+                bool failed;
+                List<string> messages = Run(engine => engine.LoadRALNONO_UITXmlDocument(sent), out failed);
+                Assert.False(failed, string.Concat(messages));
+
+                // Circuit 1-3's record starts at 1240; its deadband, register 64 of it, holds
+                // the 2 °C default as tenths of °F.
+                TCPIPClient.OpenTCPIPPort("127.0.0.1");
+                short[] deadband = new short[1];
+                Assert.True(new SensorModbus().GetModbusRegisters(comPort.Ethernet, 1, 3, 1240 + 64, 1, deadband));
+                Assert.Equal(36, deadband[0]);
+            }
+            finally
+            {
+                TCPIPClient.CloseTCPIPPort();
+                controller.Stop();
+            }
+        }
+
+        [Fact]
+        public void RefusedRecordOfAScheduledCircuitAbortsTheSend()
+        {
+            string sent = Path.GetTempFileName();
+            XmlIO.SaveToXml(sent, XmlIOTests.SampleDatabase());
+            // Between the program and the controller: refuses the writes of circuit 2-1's record
+            // (at 1600), as a controller refuses a value, and passes the rest on.
+            var controller = new ModbusController(1502, 784);
+            controller.Start();
+            var listener = new TcpListener(IPAddress.Loopback, 502);
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            listener.Start();
+            var relay = new Thread(() =>
+            {
+                try
+                {
+                    using (TcpClient client = listener.AcceptTcpClient())
+                    using (var device = new TcpClient("127.0.0.1", 1502))
+                    {
+                        NetworkStream program = client.GetStream(), standIn = device.GetStream();
+                        while (true)
+                        {
+                            byte[] request = ModbusController.Read(program, 7);
+                            request = request.Concat(ModbusController.Read(program, request[5] - 1)).ToArray();
+                            byte[] answer = { request[0], request[1], 0, 0, 0, 3, request[6], 0x90, 3 };
+                            if (request[7] != 16 || ((request[8] << 8) | request[9]) != 1600)
+                            {
+                                standIn.Write(request, 0, request.Length);
+                                answer = ModbusController.Read(standIn, 7);
+                                answer = answer.Concat(ModbusController.Read(standIn, answer[5] - 1)).ToArray();
+                            }
+                            program.Write(answer, 0, answer.Length);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    // The program has gone.
+                }
+            });
+            relay.Start();
+            try
+            {
+                UseTcpIp();
+                bool failed;
+                List<string> messages = Run(engine => engine.LoadRALNONO_UITXmlDocument(sent), out failed);
+                Assert.True(failed);
+                Assert.Contains("Circuit 2-1 Modbus write fail. Circuit transmit aborted.\r\n", messages);
+            }
+            finally
+            {
+                listener.Stop();
+                controller.Stop();
+                relay.Join();
+            }
+        }
+
+        [Fact]
         public void OtherDeviceTypeIsRefusedAndNotWritten()
         {
             string sent = Path.GetTempFileName();

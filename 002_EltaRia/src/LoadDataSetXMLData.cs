@@ -202,7 +202,8 @@ namespace EltaRia
                 highTempDefault = (Helper.ConvertFtoC(RAW_HIGH_TEMP_DEFAULT) / 10);
                 highTempCutoutDefault = (Helper.ConvertFtoC(RAW_HIGH_TEMP_CUTOUT_DEFAULT) / 10);
                 minAmbientTempDefault = (Helper.ConvertFtoC(RAW_MIN_AMBIENT_DEFAULT) / 10);
-                deadbandDefault = (Helper.ConvertFtoC(RAW_DEADBAND_DEFAULT) / 10);
+                // The deadband is a difference, so it is converted without the 32-degree offset.
+                deadbandDefault = ((int)Math.Round(RAW_DEADBAND_DEFAULT * 5 / 9.0) / 10);
             }
         }
 
@@ -1006,14 +1007,14 @@ namespace EltaRia
                             break;
 
                         case "PowerCycleStartTimeHour":
-                            value = POWER_CYCLE_TIME_DEFAULT;
+                            // The default of 1536 (0x600) is the packed 06:00, so its hour is
+                            // the high byte.
+                            value = POWER_CYCLE_TIME_DEFAULT >> 8;
                             if (row[col] != DBNull.Value)
                             {
                                 value = Convert.ToInt16(row[col]);
                             }
-                            // The hour goes in the high byte. The default of 1536 (0x600) shifted
-                            // left by 8 overflows the short and leaves 0, so the low byte always
-                            // ends up clear here.
+                            // The hour goes in the high byte, and the low byte ends up clear here.
                             itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] = (short)(value << 8);
                             break;
 
@@ -1070,7 +1071,8 @@ namespace EltaRia
                                 {
                                     status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, registerAddress,
                                         (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, itemTypeBuffer);
-                                    if (status || SensorModbus.GetlastModbusError() != 0)
+                                    // A refused record is tried again, and finally below.
+                                    if (status)
                                     {
                                         circuitWritten = true;
                                     }
@@ -1132,9 +1134,12 @@ namespace EltaRia
                             Print.OutputMsg("TM-" + RALNONOConstants.TM[relayNumber].ToString() + " Modbus write fail.\r\n");
                         }
 
-                        // On failure, the function returns before the coil and register 59 are
-                        // restored below.
+                        // On failure the coil and register 59 are restored, as at the end, before
+                        // the function returns.
                         XML.OnFinished(true);
+                        sensorModbus.SetDeviceCoil(Comm.commPort, (ushort)Comm.modbusAddress, 0, false);
+                        buffer[0] = 1;
+                        sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
                         return;
                     }
 

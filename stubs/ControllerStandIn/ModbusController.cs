@@ -94,7 +94,7 @@ namespace ControllerStandIn
             }
         }
 
-        private static byte[] Read(Stream stream, int count)
+        internal static byte[] Read(Stream stream, int count)
         {
             byte[] buffer = new byte[count];
             for (int read = 0, n; read < count; read += n)
