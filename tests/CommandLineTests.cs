@@ -26,7 +26,11 @@ namespace RALNONO_Integrator.Tests
             string path = Path.GetTempFileName();
             XmlIO.SaveToXml(path, db);
 
-            typeof(XmlIO).Assembly.EntryPoint.Invoke(null, new object[] { new[] { path, "-backfill", "-redundancy", "-quickexit" } });
+            // A program of its own too: Application.Exit posts a quit that would end a later test's
+            // modal dialog under Mono.
+            var start = new ProcessStartInfo("mono", "\"" + typeof(XmlIO).Assembly.Location + "\" \"" + path + "\" -backfill -redundancy -quickexit") { UseShellExecute = false };
+            using (Process program = Process.Start(start))
+                Assert.True(program.WaitForExit(60000));
 
             AccsCircuitDatabase saved = XmlIO.LoadFromXml(path);
             Assert.Equal(ControlModes.Unassigned, XmlIOTests.Find(saved, 2, 5).ControlMode);
