@@ -1017,7 +1017,7 @@ namespace AccsDatabase
             {
                 // Address 100 is the temperature-monitoring address; its five relays map to
                 // letters A to E.
-                if (Address == 100)
+                if (Address == Constants.TMDeviceNumber)
                 {
                     char[] TMLetters = new char[] { 'A', 'B', 'C', 'D', 'E' };
                     return TMLetters[RelayNumber - 1];
@@ -1154,7 +1154,7 @@ namespace AccsDatabase
             }
 
             // RTD modes are derived after RgsmControlMode and TemperatureControlMode are in place,
-            // since DetermineDefafultRTDMode reads both.
+            // since DetermineDefaultRTDMode reads both.
             SetDefaultRtdModes();
             
             this.LowTemperatureAlarm = Constants.DefaultLowTempAlarm;
@@ -1186,7 +1186,7 @@ namespace AccsDatabase
         /// </summary>
         private void SetDefaultID()
         {
-            if (Address == 100)
+            if (Address == Constants.TMDeviceNumber)
             {
                 ID = String.Format(DefaultIDTemplate, "TM", RALNONO_Integrator.Properties.Resources.TMLetters[this.RelayNumber - 1]);
             }
@@ -1198,10 +1198,10 @@ namespace AccsDatabase
 
         private void SetDefaultRtdModes()
         {
-            RtdA.TempControlMode = DetermineDefafultRTDMode(this, 1);
-            RtdB.TempControlMode = DetermineDefafultRTDMode(this, 2);
-            RtdC.TempControlMode = DetermineDefafultRTDMode(this, 3);
-            RtdD.TempControlMode = DetermineDefafultRTDMode(this, 4);
+            RtdA.TempControlMode = DetermineDefaultRTDMode(this, 1);
+            RtdB.TempControlMode = DetermineDefaultRTDMode(this, 2);
+            RtdC.TempControlMode = DetermineDefaultRTDMode(this, 3);
+            RtdD.TempControlMode = DetermineDefaultRTDMode(this, 4);
         }
 
         public void Clear()
@@ -1320,7 +1320,7 @@ namespace AccsDatabase
         /// control for floor and pipe circuits, and positions 1 and 2 monitor the line for roof and
         /// snow circuits that use an external device.
         /// </summary>
-        public static RtdControlModes DetermineDefafultRTDMode(Circuit circuit, int rtd)
+        public static RtdControlModes DetermineDefaultRTDMode(Circuit circuit, int rtd)
         {
             RtdControlModes defaultMode = RtdControlModes.LineControl;
 

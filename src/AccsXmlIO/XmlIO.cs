@@ -770,7 +770,7 @@ namespace AccsXmlIO
             // Addresses below 100 look up the device type from devices already loaded. If the
             // lookup throws, for example because no device has that address, PCM is assumed.
             // Addresses of 100 or more are taken as temperature monitors without a lookup.
-            if (_CircuitBuff.PcmAddress < 100)
+            if (_CircuitBuff.PcmAddress < Constants.TMDeviceNumber)
             {
                 try
                 {

@@ -108,7 +108,7 @@ namespace RALNONO_Integrator
                 {
                     // Address 100 is the temperature monitor entry. It is added after the new
                     // devices, so it comes last in a list built from empty.
-                    _CircuitDatabase.Circuits.Add(new Device(100, DeviceTypes.TemperatureMonitor));
+                    _CircuitDatabase.Circuits.Add(new Device(Constants.TMDeviceNumber, DeviceTypes.TemperatureMonitor));
                 }
 
                 /* Loop through circuits.  If it finds a device (not a temperature monitor) stop 
@@ -120,7 +120,7 @@ namespace RALNONO_Integrator
                 // device.
                 foreach (Circuit circuit in _CircuitDatabase.Circuits)
                 {
-                    if (circuit.Address != 100)
+                    if (circuit.Address != Constants.TMDeviceNumber)
                     {
                         isTempMonitorPresent = true;
                         break;

@@ -210,7 +210,7 @@ namespace RALNONO_Integrator
             foreach (Circuit next in _CircuitDatabase.Circuits)
             {
                 // if the device is attached, then it can have a faceplate file attached to it
-                if (next.Address < 100)
+                if (next.Address < Constants.TMDeviceNumber)
                 {
                         // This also writes the device type into the circuit, so refreshing the
                         // list changes the data.
@@ -232,7 +232,7 @@ namespace RALNONO_Integrator
                 if (chkHideUnassigned.Checked == false || (chkHideUnassigned.Checked == true && next.ControlMode != ControlModes.Unassigned))
                 {
                     String addressStr;
-                    if (next.Address != 100) addressStr = String.Format("{0}-{1}", next.Address.ToString(), next.RelayNumber.ToString());
+                    if (next.Address != Constants.TMDeviceNumber) addressStr = String.Format("{0}-{1}", next.Address.ToString(), next.RelayNumber.ToString());
                     else addressStr = String.Format("{0}-{1}", "TM", Resources.TMLetters[next.RelayNumber - 1]);
                     item = new ListViewItem(addressStr);
                     // The name is the address text, such as "3-2" or "TM-A", and that text is also
@@ -1076,7 +1076,7 @@ namespace RALNONO_Integrator
         /// <summary>
         /// Formats Mode strings
         /// </summary>
-        void cbxMode_Format(object sender, ListControlConvertEventArgs e)
+        void cbxControlMode_Format(object sender, ListControlConvertEventArgs e)
         {
             Object value = (Object)((EnumToComboBox)e.ListItem).Value;
             switch ((ControlModes)value)
@@ -1121,7 +1121,7 @@ namespace RALNONO_Integrator
         /// <summary>
         /// Formats Pipe type strings
         /// </summary>
-        void cbxPipetype_Format(object sender, ListControlConvertEventArgs e)
+        void cbxPipeType_Format(object sender, ListControlConvertEventArgs e)
         {
             HwatPipeTypes value = (HwatPipeTypes)((EnumToComboBox)e.ListItem).Value;
         }

@@ -362,7 +362,7 @@ namespace RALNONO_Integrator
 
             // If unassigned, default to PCM
             if (_CurrentCircuit != null &&
-                _CurrentCircuit.Address < 100)
+                _CurrentCircuit.Address < Constants.TMDeviceNumber)
             {
                 deviceType = _CircuitDatabase.DeviceList.Find(_CurrentCircuit.Address).DeviceType;
             }
@@ -472,7 +472,7 @@ namespace RALNONO_Integrator
                             {
                                 circuit.Rtds[i].Address = 0;
                                 circuit.Rtds[i].Number = 0;
-                                circuit.Rtds[i].TempControlMode = Circuit.DetermineDefafultRTDMode(circuit, i + 1);
+                                circuit.Rtds[i].TempControlMode = Circuit.DetermineDefaultRTDMode(circuit, i + 1);
                                 // The current circuit's own match is the slot whose default mode
                                 // its combo box takes below.
                                 if (circuit == _CurrentCircuit)
@@ -494,7 +494,7 @@ namespace RALNONO_Integrator
                 cbxNumber.SelectedIndex = -1;
                 // The default mode depends on the address and number, so they must be cleared
                 // first or the old assignment would decide it.
-                cbxMode.SelectedValue = Circuit.DetermineDefafultRTDMode(_CurrentCircuit, circuitNumber); // Must be after reset of address and number
+                cbxMode.SelectedValue = Circuit.DetermineDefaultRTDMode(_CurrentCircuit, circuitNumber); // Must be after reset of address and number
             }
         }
 

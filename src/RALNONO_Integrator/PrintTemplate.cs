@@ -184,7 +184,7 @@ namespace RALNONO_Integrator
         /// </summary>
         private static string CircuitName(Circuit circuit)
         {
-            if (circuit.Address != 100)
+            if (circuit.Address != Constants.TMDeviceNumber)
                 return circuit.Address + "-" + circuit.RelayNumber;
             return "TM-" + Properties.Resources.TMLetters[circuit.RelayNumber - 1];
         }
