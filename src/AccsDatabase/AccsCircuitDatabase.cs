@@ -13,7 +13,7 @@ namespace AccsDatabase
         public DeviceCollection DeviceList;
         public SiteDocumentataion _SiteInfo;
         private TemperatureUnits _TempUnits;
-        private int _StaggerStart= 1;             // Enforce a default value.
+        private int _StaggerStart= Constants.StaggerStart;             // Enforce a default value.
 
         #region Constructor
 
@@ -56,7 +56,7 @@ namespace AccsDatabase
             // as it was.
             set
             {
-                if (value >= 0 && value <= 30)
+                if (value >= Constants.MinStaggerStart && value <= Constants.MaxStaggerStart)
                 {
                     _StaggerStart = value;
                     _DataChanged = true;

@@ -90,9 +90,9 @@ namespace AccsDatabase
             
         }
 
-        public Circuit(int address, int relayNumber, ControlModes controlMode, DeviceTypes deviceType, CircuitCollection Parent)
+        public Circuit(int address, int relayNumber, ControlModes controlMode, DeviceTypes deviceType, CircuitCollection parent)
         {
-            _Parent = Parent;
+            _Parent = parent;
             // Rtds mirrors the four RtdX fields; the RtdX setters keep both in step, so the array
             // must be filled before anything assigns an RTD.
             Rtds[0] = RtdA;
@@ -133,7 +133,7 @@ namespace AccsDatabase
             get { return _Address; }
             set
             {
-                if (value >= 1 && value <= 100)
+                if (value >= Constants.MinDeviceAddress && value <= Constants.MaxDeviceAddress)
                 {
                     _Address = value;
                     DataChanged = true;
@@ -157,7 +157,7 @@ namespace AccsDatabase
             get { return _RelayNumber; }
             set
             {
-                if (value >= 1 && value <= 5)
+                if (value >= Constants.MinRelayNumber && value <= Constants.MaxRelayNumber)
                 {
                     _RelayNumber = value;
                     // CircuitNumber is recomputed only here, so Address must already be set when
@@ -460,7 +460,7 @@ namespace AccsDatabase
                 if (value == _TemperatureAlarmFilter)
                     return;
                 Constants.CurrentCircuit = this;
-                if (value >= 0 && value <= 999)
+                if (value >= Constants.MinAlarmFilter && value <= Constants.MaxAlarmFilter)
                 {
                     _TemperatureAlarmFilter = value;
                     DataChanged = true;
@@ -478,7 +478,7 @@ namespace AccsDatabase
                 if (value == _GroundFaultCurrentAlarm)
                     return;
                 Constants.CurrentCircuit = this;
-                if (value >= 10 && value <= 200)
+                if (value >= Constants.MinGF && value <= Constants.MaxGF)
                 {
                     _GroundFaultCurrentAlarm = value;
                     DataChanged = true;
@@ -497,7 +497,7 @@ namespace AccsDatabase
                 if (value == _GroundFaultCurrentTrip)
                     return;
                 Constants.CurrentCircuit = this;
-                if (value >= 10 && value <= 200)
+                if (value >= Constants.MinGF && value <= Constants.MaxGF)
                 {
                     _GroundFaultCurrentTrip = value;
                     DataChanged = true;
@@ -743,7 +743,7 @@ namespace AccsDatabase
                         HighTemperatureAlarm = Constants.DefaultHighTempAlarm;
                         HighTemperatureCutout = Constants.DefaultHighTempCutout;
                         HighTemperatureCutoutEnabled = true;
-                        TemperatureAlarmFilter = 15;
+                        TemperatureAlarmFilter = Constants.DefaultTempAlarmFilter;
                     }
                     SetDefaultRtdModes();
                     DataChanged = true;
@@ -866,7 +866,7 @@ namespace AccsDatabase
                 if (value == _PascPowerAdjust)
                     return;
                 Constants.CurrentCircuit = this;
-                if (value >= 10 && value <= 200)
+                if (value >= Constants.MinPascPowerAdjust && value <= Constants.MaxPascPowerAdjust)
                 {
                     _PascPowerAdjust = value;
                     DataChanged = true;
@@ -1052,12 +1052,12 @@ namespace AccsDatabase
         /// </summary>
         private ScheduleModes[] GetDaySchedule(DayOfWeek day)
         {
-            ScheduleModes[] DaySchedule = new ScheduleModes[48];
-            for (int MeasurementSlot = 0; MeasurementSlot < 48; MeasurementSlot++ )
+            ScheduleModes[] daySchedule = new ScheduleModes[48];
+            for (int slot = 0; slot < 48; slot++ )
             {
-                DaySchedule[MeasurementSlot] = _Schedule[(int)day, MeasurementSlot];
+                daySchedule[slot] = _Schedule[(int)day, slot];
             }
-            return DaySchedule;
+            return daySchedule;
         }
 
         /// <summary>
@@ -1067,18 +1067,18 @@ namespace AccsDatabase
         {
             for (int dayCounter = 0; dayCounter < 7; dayCounter++)
             {
-                for (int hourCounter = 0; hourCounter < 48; hourCounter++)
+                for (int slotCounter = 0; slotCounter < 48; slotCounter++)
                 {
-                    _Schedule[dayCounter, hourCounter] = ScheduleModes.Maintain;
+                    _Schedule[dayCounter, slotCounter] = ScheduleModes.Maintain;
                 }
             }
         }
 
         private void SetDaySchedule(DayOfWeek day, ScheduleModes[] schedule)
         {
-            for (int MeasurementSlot = 0; MeasurementSlot < 48; MeasurementSlot++)
+            for (int slot = 0; slot < 48; slot++)
             {
-                _Schedule[(int)day, MeasurementSlot] = schedule[MeasurementSlot];
+                _Schedule[(int)day, slot] = schedule[slot];
             }
         }
 
@@ -1102,7 +1102,7 @@ namespace AccsDatabase
                 this.HwatVoltage = HwatVoltages._240V;
                 this.HwatPipeType = HwatPipeTypes.Metal;
                 this.HwatAmbientTemperature = Constants.DefaultAmbientTemp;
-                this.HwatPowerFactor = 100;
+                this.HwatPowerFactor = Constants.HwatPowerFactor;
             }
             else if (ControlMode == ControlModes.RoofGutter || ControlMode == ControlModes.SnowMelting)
             {
@@ -1142,7 +1142,7 @@ namespace AccsDatabase
             {
                 this.PascMinAmbient = Constants.DefaultPascMinAmbient;
                 this.PascMinPipeSize = PascPipeSizes.Half;
-                this.PascPowerAdjust = 100;
+                this.PascPowerAdjust = Constants.DefaultPascPowerAdjust;
             }
 
             if (DeviceType == DeviceTypes.C910)
@@ -1161,9 +1161,9 @@ namespace AccsDatabase
             this.HighTemperatureAlarm = Constants.DefaultHighTempAlarm;
             this.HighTemperatureCutout = Constants.DefaultHighTempCutout;
             this.HighTemperatureCutoutEnabled = true;
-            this.TemperatureAlarmFilter = 15;
-            this.GroundFaultCurrentAlarm = 20;
-            this.GroundFaultCurrentTrip = 30;
+            this.TemperatureAlarmFilter = Constants.DefaultTempAlarmFilter;
+            this.GroundFaultCurrentAlarm = Constants.DefaultGFAlarm;
+            this.GroundFaultCurrentTrip = Constants.DefaultGFTrip;
 
             // Default power-cycle start is staggered by circuit number from 06:00, one minute per
             // circuit: circuit 1 starts 06:01, circuit 61 starts 07:01. Hour stays valid for
@@ -1198,10 +1198,10 @@ namespace AccsDatabase
 
         private void SetDefaultRtdModes()
         {
-            RtdA.TempControlMode = DetermineDefaultRTDMode(this, 1);
-            RtdB.TempControlMode = DetermineDefaultRTDMode(this, 2);
-            RtdC.TempControlMode = DetermineDefaultRTDMode(this, 3);
-            RtdD.TempControlMode = DetermineDefaultRTDMode(this, 4);
+            RtdA.TempControlMode = DetermineDefaultRTDMode(this, Rtd.RTDA);
+            RtdB.TempControlMode = DetermineDefaultRTDMode(this, Rtd.RTDB);
+            RtdC.TempControlMode = DetermineDefaultRTDMode(this, Rtd.RTDC);
+            RtdD.TempControlMode = DetermineDefaultRTDMode(this, Rtd.RTDD);
         }
 
         public void Clear()
@@ -1330,7 +1330,7 @@ namespace AccsDatabase
             }
             else if (circuit.ControlMode == ControlModes.FloorHeating)
             {
-                    if (circuit.DeviceType == DeviceTypes.C910 && rtd == 3)
+                    if (circuit.DeviceType == DeviceTypes.C910 && rtd == Rtd.RTDC)
                     {
                         defaultMode = RtdControlModes.ExternalControl;
                     }
@@ -1345,7 +1345,7 @@ namespace AccsDatabase
                 else if (circuit.RgsmControlMode == RgsmControlModes.ExternalDevice)
                 {
                     defaultMode = RtdControlModes.ExternalControl;
-                    if (circuit.DeviceType == DeviceTypes.C910 && rtd <= 2)
+                    if (circuit.DeviceType == DeviceTypes.C910 && rtd <= Rtd.RTDB)
                     {
                         defaultMode = RtdControlModes.LineMonitor;
                     }
@@ -1375,7 +1375,7 @@ namespace AccsDatabase
                     defaultMode = RtdControlModes.AmbientControl;
                 }
 
-                if (circuit.DeviceType == DeviceTypes.C910 && rtd == 3)
+                if (circuit.DeviceType == DeviceTypes.C910 && rtd == Rtd.RTDC)
                 {
                     defaultMode = RtdControlModes.ExternalControl;
                 }

@@ -71,18 +71,18 @@ namespace AccsDatabase
             // other types add nothing.
             if (device.DeviceType == DeviceTypes.PCM || device.DeviceType == DeviceTypes.TemperatureMonitor)
             {
-                ControlModes ControlMode;
+                ControlModes controlMode;
 
                 if (device.DeviceType == DeviceTypes.TemperatureMonitor)
-                    ControlMode = ControlModes.TempMonitor;
+                    controlMode = ControlModes.TempMonitor;
                 else
-                    ControlMode = ControlModes.Unassigned;
+                    controlMode = ControlModes.Unassigned;
 
-                for (int relay = 1; relay <= 5; relay++)
+                for (int relay = Constants.MinRelayNumber; relay <= Constants.MaxRelayNumber; relay++)
                 {
                     try
                     {
-                        Add(new Circuit(device.Address, relay, ControlMode, device.DeviceType, this));
+                        Add(new Circuit(device.Address, relay, controlMode, device.DeviceType, this));
                     }
                     catch 
                     {
@@ -116,11 +116,11 @@ namespace AccsDatabase
         /// <summary>
         /// Returns the first match, or null if no circuit has that number.
         /// </summary>
-        public Circuit Find(int circuiNumber)
+        public Circuit Find(int circuitNumber)
         {
             foreach (Circuit circuit in this)
             {
-                if (circuit.CircuitNumber == circuiNumber)
+                if (circuit.CircuitNumber == circuitNumber)
                     return circuit;
             }
 

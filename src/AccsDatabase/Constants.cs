@@ -303,7 +303,7 @@ namespace AccsDatabase
         /// <summary>
         /// Alarm filter is limited to 0..999 with a default of 15, and is not a temperature.
         /// </summary>
-        public const int DefaultTempAlarmFilterDefault = 15;
+        public const int DefaultTempAlarmFilter = 15;
         public const int MinAlarmFilter = 0;
         public const int MaxAlarmFilter = 999;
 
@@ -536,15 +536,15 @@ namespace AccsDatabase
         public static double DefaultHighTempOverride { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.RoofGutter: return InCurrentTempUnits(RfgtHighTempOverride); case ControlModes.SnowMelting: return InCurrentTempUnits(SmltHighTempOverride); default: return 0; } } }
 
         /// <summary>
-        /// The literal 40 matches PascMaintainTemp. Both literals must be changed together if the
-        /// PASC default changes.
+        /// Both cases return PascMaintainTemp, so the PASC default is changed in that one
+        /// constant.
         /// </summary>
-        public static double DefaultPascMaintainTemp { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.PipeFreeze: return InCurrentTempUnits(40); case ControlModes.FuelOil: return InCurrentTempUnits(40); default: return 0; } } }
+        public static double DefaultPascMaintainTemp { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.PipeFreeze: return InCurrentTempUnits(PascMaintainTemp); case ControlModes.FuelOil: return InCurrentTempUnits(PascMaintainTemp); default: return 0; } } }
 
         /// <summary>
-        /// The literal 30 matches PfrzMinAmbient and FmfoMinAmbient.
+        /// PipeFreeze uses PfrzMinAmbient and FuelOil uses FmfoMinAmbient.
         /// </summary>
-        public static double DefaultPascMinAmbient { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.PipeFreeze: return InCurrentTempUnits(30); case ControlModes.FuelOil: return InCurrentTempUnits(30); default: return 0; } } }
+        public static double DefaultPascMinAmbient { get { switch (_WorkingCircuit.ControlMode) { case ControlModes.PipeFreeze: return InCurrentTempUnits(PfrzMinAmbient); case ControlModes.FuelOil: return InCurrentTempUnits(FmfoMinAmbient); default: return 0; } } }
 
         /// <summary>
         /// Power-off delay is a time, not a temperature, so it is returned without unit conversion.
@@ -856,8 +856,8 @@ namespace AccsDatabase
                                             // HwatY2MaintainMax and HwatR2MaintainMax.
                                             int voltage = (int)_WorkingCircuit.HwatVoltage;
                                             // Any cable type other than Y2 uses the R2 table.
-                                            if (_WorkingCircuit.HwatCableType == HwatCableTypes.Y2) return InCurrentTempUnits((int)Constants.HwatY2MaintainMax[voltage, ambientRange]);
-                                            else return InCurrentTempUnits((int)Constants.HwatR2MaintainMax[voltage, ambientRange]);
+                                            if (_WorkingCircuit.HwatCableType == HwatCableTypes.Y2) return InCurrentTempUnits(Constants.HwatY2MaintainMax[voltage, ambientRange]);
+                                            else return InCurrentTempUnits(Constants.HwatR2MaintainMax[voltage, ambientRange]);
                     case ControlModes.FrostHeave: return MaxFfhvMaintain;
                     case ControlModes.FloorHeating: return MaxFlhtMaintain;
                     case ControlModes.FuelOil: return MaxFmfoMaintain;

@@ -154,20 +154,20 @@ namespace AccsDatabase
             bool rmmRange = ((address >= MinRmmAddress) && (address <= MaxRmmAddress));
 
             // Check RTD address first
-            if ((address < 0) || (address > MaxAddress))
+            if ((address < MinAddress) || (address > MaxAddress))
                 return false;
 
             // Check RTD number
             if (rmmRange)
             {
-                if ((number < 0) || (number > MaxRmmRtdNumber))
+                if ((number < MinRtdNumber) || (number > MaxRmmRtdNumber))
                     return false;
                 else
                     return true;
             }
             else
             {
-                if ((number < 0) || (number > MaxCrmRtdNumber))
+                if ((number < MinRtdNumber) || (number > MaxCrmRtdNumber))
                     return false;
                 else
                     return true;
