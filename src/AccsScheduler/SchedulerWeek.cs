@@ -58,8 +58,7 @@ namespace AccsScheduler
         public byte[,] getWeek()
         {
             // Returns a copy, so callers cannot alter the schedule through it.
-            byte[,] rtn = (byte[,])data.Clone();
-            return rtn;
+            return (byte[,])data.Clone();
         }
 
         /// <summary>

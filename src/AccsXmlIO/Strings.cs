@@ -169,7 +169,7 @@ namespace AccsXmlIO
 		/// The three-phase values have a suffix and differ from the single-phase ones only by that
 		/// suffix, so a prefix match on "480V" catches both.
 		/// </summary>
-		public const string _480V3P				    = "480V-3Phase";
+		public const string _480V_3P				= "480V-3Phase";
 		public const string _600V_3P				= "600V-3Phase";
 
 		// Temperature Control Modes
@@ -203,17 +203,14 @@ namespace AccsXmlIO
 		// Enable/Disable, On/Off
 		public const string True					= "True";
 		public const string False					= "False";
-		/// <summary>
-		/// The enabled value is "Enable", not "Enabled", so it does not mirror the constant's name.
-		/// </summary>
-		public const string Enabled					= "Enable";
+		public const string Enable					= "Enable";
 		public const string Disable					= "Disable";
 		public const string PowerOn					= "Power On";
 		public const string PowerOff				= "Power Off";
 
 		// Temperature units
 		public const string Fahrenheit				= "F";
-		public const string Celcius				    = "C";
+		public const string Celsius				    = "C";
 
 		#endregion
 
@@ -272,7 +269,7 @@ namespace AccsXmlIO
 		/// <summary>
 		/// The CircuitControl texts in the order of the controller's CircuitEnable register values 0 to 3.
 		/// </summary>
-		public static string[] CircuitControlList	= {Disable, Enabled, ForceOff, ForceOn};
+		public static string[] CircuitControlList	= {Disable, Enable, ForceOff, ForceOn};
 
 		#endregion
 	}

@@ -31,7 +31,7 @@ namespace AccsXmlIO
             string currentElement = null;
             string currentData = null;
 
-            // parse the XMLtextReader
+            // parse the XmlTextReader
             XmlTextReader reader = new XmlTextReader(filePath);
             // With no resolver set, the reader fetches nothing that the file points to outside
             // itself.
@@ -240,7 +240,7 @@ namespace AccsXmlIO
                 // write each circuit configuration
                 foreach (Circuit circuit in database.Circuits)
                 {
-                    bool isFloorHest = circuit.ControlMode == ControlModes.FloorHeating;
+                    bool isFloorHeating = circuit.ControlMode == ControlModes.FloorHeating;
                     bool isFrostHeave = circuit.ControlMode == ControlModes.FrostHeave;
                     bool isHwat = circuit.ControlMode == ControlModes.Hwat;
                     bool isGreasyWaste = circuit.ControlMode == ControlModes.GreasyWaste;
@@ -249,7 +249,7 @@ namespace AccsXmlIO
                     bool isPipeFreeze = circuit.ControlMode == ControlModes.PipeFreeze;
                     // PASC counts only for pipe freeze and fuel oil, because only those modes
                     // write TempControl.
-                    bool isPscPipeFreeze = (isPipeFreeze || isFuelOil) &&
+                    bool isPascPipeFreeze = (isPipeFreeze || isFuelOil) &&
                                            circuit.TemperatureControlMode == TemperatureControlModes.Pasc;
                     bool isRoofAndGutter = circuit.ControlMode == ControlModes.RoofGutter ||
                                            circuit.ControlMode == ControlModes.SnowMelting;
@@ -364,7 +364,7 @@ namespace AccsXmlIO
                     }
 
                     // tempcontrol mode
-                    if ( isFloorHest || isFuelOil || isPipeFreeze
+                    if ( isFloorHeating || isFuelOil || isPipeFreeze
                         || isRoofAndGutter)
                     {
                         string tcm = null;
@@ -423,7 +423,7 @@ namespace AccsXmlIO
                     }
 
                     // temperature
-                    if ( (!isExtDevMode || !isPscPipeFreeze) && !isBracketedAmb)
+                    if ( (!isExtDevMode || !isPascPipeFreeze) && !isBracketedAmb)
                     {
                         writer.WriteElementString("MaintainTemp"
                                 , RoundTemperature(circuit.MaintainTemperature).ToString());
@@ -431,7 +431,7 @@ namespace AccsXmlIO
 
                     // Economy temperature and setpoint mode exist only for modes that follow a
                     // weekly schedule. The same four modes get the schedule strings further down.
-                    if ( isFloorHest || isGreasyWaste || isHwat || isFrostHeave )
+                    if ( isFloorHeating || isGreasyWaste || isHwat || isFrostHeave )
                     {
                         writer.WriteElementString("EconomyTemp"
                             , RoundTemperature(circuit.EconomyTemperature).ToString());
@@ -485,7 +485,7 @@ namespace AccsXmlIO
                     writer.WriteElementString("GroundFaultTripAlarm"
                         , circuit.GroundFaultCurrentTrip.ToString());
 
-                    if (isFloorHest)
+                    if (isFloorHeating)
                     {
                         writer.WriteElementString("AmbientOverride"
                             , RoundTemperature(circuit.FlhtAmbientOverride).ToString() );
@@ -553,7 +553,7 @@ namespace AccsXmlIO
                     }
 
                     // write schedule if floor heating, greasy waste, frost heave, or hwat
-                    if ( isFloorHest || isGreasyWaste || isHwat || isFrostHeave)
+                    if ( isFloorHeating || isGreasyWaste || isHwat || isFrostHeave)
                     {
                         // Schedules are written whenever the mode has them. The loader keeps them
                         // only when SetpointMode is Variable.
@@ -683,9 +683,7 @@ namespace AccsXmlIO
             // Copies the buffered address and type into a new Device. Any exception from Add, such
             // as a duplicate address, passes to the caller; inside LoadFromXml that aborts the
             // load.
-            Device newDevice = new Device(_DeviceBuff.Address, _DeviceBuff.Type);
-
-            _Database.DeviceList.Add(newDevice);
+            _Database.DeviceList.Add(new Device(_DeviceBuff.Address, _DeviceBuff.Type));
         }
 
         /// <summary>
@@ -787,7 +785,7 @@ namespace AccsXmlIO
             }
    
             // this will make things cleaner...
-            bool isHeatCycle = _CircuitBuff.ControlMode == ControlModes.Hwat;
+            bool isHwat = _CircuitBuff.ControlMode == ControlModes.Hwat;
             bool isFrostHeave = _CircuitBuff.ControlMode == ControlModes.FrostHeave;
             bool isPipeFreeze = _CircuitBuff.ControlMode == ControlModes.PipeFreeze;
             bool isFuelOil = _CircuitBuff.ControlMode == ControlModes.FuelOil;
@@ -818,7 +816,7 @@ namespace AccsXmlIO
             storeCircuit.FailsafeMode = _CircuitBuff.FailSafeMode;
 
             // hwat?
-            if (isHeatCycle)
+            if (isHwat)
             {
                 // hwat cable type
                 storeCircuit.HwatCableType = _CircuitBuff.HwatCableType;
@@ -886,7 +884,7 @@ namespace AccsXmlIO
                 // do nothing, bad data in the xml file
             }
 
-            if (isHeatCycle || isFloorHeating || isGreasyWaste || isFrostHeave)
+            if (isHwat || isFloorHeating || isGreasyWaste || isFrostHeave)
             {
                 // store setpoint
                 storeCircuit.SetpointMode = _CircuitBuff.SetpointMode;
@@ -1053,7 +1051,7 @@ namespace AccsXmlIO
             }
 
             // if not hwat, voltage
-            if (!isHeatCycle)
+            if (!isHwat)
             {
                 // Assigned a second time for non-HWAT circuits, with the same value as in the
                 // branch above.
@@ -1071,20 +1069,20 @@ namespace AccsXmlIO
             // An RTD's control mode is taken from the file only when the circuit uses ambient,
             // PASC, bracketed or external control. Otherwise each RTD keeps its default
             // mode.
-            bool isFailsafeMode = isAmbientControl || isPasc || isCustomMode;
+            bool takeRtdModesFromFile = isAmbientControl || isPasc || isCustomMode;
 
             if (_CircuitBuff.RtdAAddress != 0 && _CircuitBuff.RtdANumber != 0)
             {
                 storeCircuit.RtdA.Address = _CircuitBuff.RtdAAddress;
                 storeCircuit.RtdA.Number = _CircuitBuff.RtdANumber;
-                if (isFailsafeMode)
+                if (takeRtdModesFromFile)
                 {
                     storeCircuit.RtdA.TempControlMode = _CircuitBuff.RtdAMode;
                 }
                 
                 // For HWAT every configured RTD is forced to line monitoring. This runs after the
                 // check above, so it overrides any mode read from the file.
-                if (isHeatCycle)
+                if (isHwat)
                 {
                     storeCircuit.RtdA.TempControlMode = RtdControlModes.LineMonitor;
                 }
@@ -1093,11 +1091,11 @@ namespace AccsXmlIO
             {
                 storeCircuit.RtdB.Address = _CircuitBuff.RtdBAddress;
                 storeCircuit.RtdB.Number = _CircuitBuff.RtdBNumber;
-                if (isFailsafeMode)
+                if (takeRtdModesFromFile)
                 {
                     storeCircuit.RtdB.TempControlMode = _CircuitBuff.RtdBMode;
                 }
-                if (isHeatCycle)
+                if (isHwat)
                 {
                     storeCircuit.RtdB.TempControlMode = RtdControlModes.LineMonitor;
                 }
@@ -1106,11 +1104,11 @@ namespace AccsXmlIO
             {
                 storeCircuit.RtdC.Address = _CircuitBuff.RtdCAddress;
                 storeCircuit.RtdC.Number = _CircuitBuff.RtdCNumber;
-                if (isFailsafeMode)
+                if (takeRtdModesFromFile)
                 {
                     storeCircuit.RtdC.TempControlMode = _CircuitBuff.RtdCMode;
                 }
-                if (isHeatCycle)
+                if (isHwat)
                 {
                     storeCircuit.RtdC.TempControlMode = RtdControlModes.LineMonitor;
                 }
@@ -1119,11 +1117,11 @@ namespace AccsXmlIO
             {
                 storeCircuit.RtdD.Address = _CircuitBuff.RtdDAddress;
                 storeCircuit.RtdD.Number = _CircuitBuff.RtdDNumber;
-                if (isFailsafeMode)
+                if (takeRtdModesFromFile)
                 {
                     storeCircuit.RtdD.TempControlMode = _CircuitBuff.RtdDMode;
                 }
-                if (isHeatCycle)
+                if (isHwat)
                 {
                     storeCircuit.RtdD.TempControlMode = RtdControlModes.LineMonitor;
                 }
