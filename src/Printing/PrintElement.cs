@@ -30,10 +30,10 @@ namespace Printing
 
         public void Draw(PrintEngine engine, float yPos, Graphics graphics, Rectangle pageBounds)
         {
-            float pageHeight = CalculateHeight(engine, graphics, pageBounds);
+            float elementHeight = CalculateHeight(engine, graphics, pageBounds);
             // All primitives get the same bounds, starting at the element's top; each primitive
             // places itself by the yPos it is given.
-            Rectangle elementBounds = new Rectangle(pageBounds.Left, (int)yPos, pageBounds.Right - pageBounds.Left, (int)pageHeight);
+            Rectangle elementBounds = new Rectangle(pageBounds.Left, (int)yPos, pageBounds.Right - pageBounds.Left, (int)elementHeight);
             foreach (IPrintPrimitive primitive in _printPrimitives)
             {
                 primitive.Draw(engine, yPos, graphics, elementBounds);

@@ -93,8 +93,7 @@ namespace Printing
             PageSetupDialog pageSetupDialog = new PageSetupDialog();
             // The dialog edits this same PageSettings object, so changes can reach the document
             // even before the OK check below.
-            System.Drawing.Printing.PageSettings settings = DefaultPageSettings;
-            pageSetupDialog.PageSettings = settings;
+            pageSetupDialog.PageSettings = DefaultPageSettings;
             if (pageSetupDialog.ShowDialog() == DialogResult.OK)
             {
                 DefaultPageSettings = pageSetupDialog.PageSettings;
@@ -272,9 +271,9 @@ namespace Printing
         /// <summary>
         /// Primitives are kept in call order, and that order is the print order.
         /// </summary>
-        private void AddPrimitive(IPrintPrimitive printPrimative)
+        private void AddPrimitive(IPrintPrimitive printPrimitive)
         {
-            _printScript.Add(printPrimative);
+            _printScript.Add(printPrimitive);
         }
 
         /// <summary>
@@ -366,25 +365,25 @@ namespace Printing
             _pageNum = _pageNum + 1;
 
             //calculate how much space the header/footer take
-            float headerHeight = Header.CalculateHeight(this, e.Graphics, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height));
+            float headerHeight = Header.CalculateHeight(this, e.Graphics, e.MarginBounds);
             // The header is drawn first, at the top margin, and the body starts below its measured
             // height.
             Header.Draw(this, e.MarginBounds.Top, e.Graphics, e.MarginBounds);
 
-            float footerHeight = Footer.CalculateHeight(this, e.Graphics, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height));
+            float footerHeight = Footer.CalculateHeight(this, e.Graphics, e.MarginBounds);
             // The footer is anchored so its last line ends at the bottom margin.
             Footer.Draw(this, e.MarginBounds.Bottom - footerHeight, e.Graphics, e.MarginBounds);
 
             //render the rest of the page
-            Rectangle mainPagaBounds = new Rectangle(e.MarginBounds.Left, (int)(e.MarginBounds.Top + headerHeight), e.MarginBounds.Width, (int)(e.MarginBounds.Height - footerHeight - headerHeight));
+            Rectangle mainPageBounds = new Rectangle(e.MarginBounds.Left, (int)(e.MarginBounds.Top + headerHeight), e.MarginBounds.Width, (int)(e.MarginBounds.Height - footerHeight - headerHeight));
             // Both columns are half the margin width; column two starts at the horizontal
             // midpoint. For example, margins from 100 to 750 give a width of 325 each, with column
             // two starting at 425.
-            Rectangle columnBounds = new Rectangle(e.MarginBounds.Left, mainPagaBounds.Top, (e.MarginBounds.Width) / 2, mainPagaBounds.Height);
-            Rectangle column2Bounds = new Rectangle(((e.MarginBounds.Right - e.MarginBounds.Left) / 2) + e.MarginBounds.Left, mainPagaBounds.Top, (e.MarginBounds.Width) / 2, mainPagaBounds.Height);
-            float yPos = mainPagaBounds.Top;
-            float columnYPos = mainPagaBounds.Top;
-            float column2YPos = mainPagaBounds.Top;
+            Rectangle columnBounds = new Rectangle(e.MarginBounds.Left, mainPageBounds.Top, (e.MarginBounds.Width) / 2, mainPageBounds.Height);
+            Rectangle column2Bounds = new Rectangle(((e.MarginBounds.Right - e.MarginBounds.Left) / 2) + e.MarginBounds.Left, mainPageBounds.Top, (e.MarginBounds.Width) / 2, mainPageBounds.Height);
+            float yPos = mainPageBounds.Top;
+            float columnYPos = mainPageBounds.Top;
+            float column2YPos = mainPageBounds.Top;
             // The column state always restarts with full width on each page, even if the previous
             // page ended inside a column.
             ColumnState columnState = ColumnState.NoColumn;
@@ -421,7 +420,7 @@ namespace Printing
                 // An element that would cross the bottom of the body is left for the next page,
                 // unless it is the first on this page and taller than the whole body.
                 float elementTop = columnState == ColumnState.ColumnOne ? columnYPos : columnState == ColumnState.ColumnTwo ? column2YPos : yPos;
-                if (elementTop > mainPagaBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPagaBounds : columnBounds) > mainPagaBounds.Bottom)
+                if (elementTop > mainPageBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPageBounds : columnBounds) > mainPageBounds.Bottom)
                 {
                     --_primitiveIndex;
                     stopPrinting = true;
@@ -433,8 +432,8 @@ namespace Printing
                 switch (columnState)
                 {
                     case ColumnState.NoColumn:
-                        nextPrimitive.Draw(this, yPos, e.Graphics, mainPagaBounds);
-                        calculatedElementHeight = nextPrimitive.CalculateHeight(this, e.Graphics, mainPagaBounds);
+                        nextPrimitive.Draw(this, yPos, e.Graphics, mainPageBounds);
+                        calculatedElementHeight = nextPrimitive.CalculateHeight(this, e.Graphics, mainPageBounds);
                         yPos += calculatedElementHeight;
                         // Full-width content pulls both column cursors down to the same line, so
                         // the next columns start below it.
@@ -464,7 +463,7 @@ namespace Printing
                 }
 
                 // Only an element taller than the whole body gets here past its bottom.
-                if (yPos > mainPagaBounds.Bottom)
+                if (yPos > mainPageBounds.Bottom)
                 {
                     stopPrinting = true;
                     break;
@@ -489,16 +488,16 @@ namespace Printing
                 _numPages++;
 
                 //calculate how much space the header/footer take
-                float headerHeight = Header.CalculateHeight(this, e.Graphics, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height));
-                float footerHeight = Footer.CalculateHeight(this, e.Graphics, new Rectangle(e.MarginBounds.Left, e.MarginBounds.Top, e.MarginBounds.Width, e.MarginBounds.Height));
+                float headerHeight = Header.CalculateHeight(this, e.Graphics, e.MarginBounds);
+                float footerHeight = Footer.CalculateHeight(this, e.Graphics, e.MarginBounds);
 
                 //render the rest of the page
-                Rectangle mainPagaBounds = new Rectangle(e.MarginBounds.Left, (int)(e.MarginBounds.Top + headerHeight), e.MarginBounds.Width, (int)(e.MarginBounds.Height - footerHeight - headerHeight));
-                Rectangle columnBounds = new Rectangle(e.MarginBounds.Left, mainPagaBounds.Top, (e.MarginBounds.Width) / 2, mainPagaBounds.Height);
-                Rectangle column2Bounds = new Rectangle(((e.MarginBounds.Right - e.MarginBounds.Left) / 2) + e.MarginBounds.Left, mainPagaBounds.Top, (e.MarginBounds.Width) / 2, mainPagaBounds.Height);
-                float yPos = mainPagaBounds.Top;
-                float columnYPos = mainPagaBounds.Top;
-                float column2YPos = mainPagaBounds.Top;
+                Rectangle mainPageBounds = new Rectangle(e.MarginBounds.Left, (int)(e.MarginBounds.Top + headerHeight), e.MarginBounds.Width, (int)(e.MarginBounds.Height - footerHeight - headerHeight));
+                Rectangle columnBounds = new Rectangle(e.MarginBounds.Left, mainPageBounds.Top, (e.MarginBounds.Width) / 2, mainPageBounds.Height);
+                Rectangle column2Bounds = new Rectangle(((e.MarginBounds.Right - e.MarginBounds.Left) / 2) + e.MarginBounds.Left, mainPageBounds.Top, (e.MarginBounds.Width) / 2, mainPageBounds.Height);
+                float yPos = mainPageBounds.Top;
+                float columnYPos = mainPageBounds.Top;
+                float column2YPos = mainPageBounds.Top;
                 ColumnState columnState = ColumnState.NoColumn;
 
                 while (++primitiveIndex < _printScript.Count)
@@ -525,7 +524,7 @@ namespace Printing
                     }
 
                     float elementTop = columnState == ColumnState.ColumnOne ? columnYPos : columnState == ColumnState.ColumnTwo ? column2YPos : yPos;
-                    if (elementTop > mainPagaBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPagaBounds : columnBounds) > mainPagaBounds.Bottom)
+                    if (elementTop > mainPageBounds.Top && elementTop + nextPrimitive.CalculateHeight(this, e.Graphics, columnState == ColumnState.NoColumn ? mainPageBounds : columnBounds) > mainPageBounds.Bottom)
                     {
                         --primitiveIndex;
                         stopPrinting = true;
@@ -535,7 +534,7 @@ namespace Printing
                     switch (columnState)
                     {
                         case ColumnState.NoColumn:
-                            calculatedElementHeight = nextPrimitive.CalculateHeight(this, e.Graphics, mainPagaBounds);
+                            calculatedElementHeight = nextPrimitive.CalculateHeight(this, e.Graphics, mainPageBounds);
                             yPos += calculatedElementHeight;
                             columnYPos = yPos;
                             column2YPos = yPos;
@@ -556,7 +555,7 @@ namespace Printing
                             break;
                     }
 
-                    if (yPos > mainPagaBounds.Bottom)
+                    if (yPos > mainPageBounds.Bottom)
                     {
                         stopPrinting = true;
                         break;

@@ -12,7 +12,7 @@ namespace Printing
     {
         private string text = @"Quamevo® RALNONO-30 Program Integrator";
         private Font font = new Font("Arial", 15, FontStyle.Bold);
-        private Font font2 = new Font("Arial", 8);
+        private Font markFont = new Font("Arial", 8);
 
         public PrintPrimitiveBriderexHeading()
         {
@@ -35,7 +35,7 @@ namespace Printing
             // drawn smaller, so the drawn run is slightly narrower than the measured one.
             int point1 = middlePoint - (measuredWidth / 2);
             int point2 = point1 + (int)Math.Round(graphics.MeasureString("Quamevo", font).Width);
-            int point3 = point2 + (int)Math.Round(graphics.MeasureString("®", font2).Width);
+            int point3 = point2 + (int)Math.Round(graphics.MeasureString("®", markFont).Width);
 
             Rectangle part1Position = new Rectangle(point1, (int)yPos, elementBounds.Width, elementBounds.Height);
             // Each part gets the space from its x position to the element's right edge.
@@ -43,7 +43,7 @@ namespace Printing
             Rectangle part3Position = new Rectangle(point3, (int)yPos, elementBounds.Right - point3, elementBounds.Height);
 
             graphics.DrawString("Quamevo", font, engine.PrintBrush, part1Position);
-            graphics.DrawString("®", font2, engine.PrintBrush, part2Position);
+            graphics.DrawString("®", markFont, engine.PrintBrush, part2Position);
             graphics.DrawString(" RALNONO-30 Program Integrator", font, engine.PrintBrush, part3Position);
         }
     }

@@ -66,8 +66,8 @@ namespace Printing
             }
             InitializeBounds(elementBounds);
 
-            SizeF idWidth = graphics.MeasureString(_CircuitID, _Font);
-            if (idWidth.Width > idColBounds.Width)
+            SizeF idSize = graphics.MeasureString(_CircuitID, _Font);
+            if (idSize.Width > idColBounds.Width)
             {
                 // An over-wide ID gets "..." added, then the character just before the dots is
                 // removed until it fits. For example, "Boiler Room East" shrinks to "Boiler

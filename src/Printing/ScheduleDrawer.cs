@@ -44,19 +44,19 @@ namespace Printing
                 switch (schedule[i])
                 {
                     case ScheduleModes.Off:
-                        fillRectangle = new Rectangle(graphRect.Left + 5 * i, graphRect.Bottom - 5 /*OFF mode height*/, 5, 5);
+                        fillRectangle = new Rectangle(graphRect.Left + BarWidth * i, graphRect.Bottom - OffHeight, BarWidth, OffHeight);
                         drawingBrush.Color = Color.Blue;
                         break;
                     case ScheduleModes.Economy:
-                        fillRectangle = new Rectangle(graphRect.Left + 5 * i, graphRect.Bottom - EconomyHeight, 5, EconomyHeight);
+                        fillRectangle = new Rectangle(graphRect.Left + BarWidth * i, graphRect.Bottom - EconomyHeight, BarWidth, EconomyHeight);
                         drawingBrush.Color = Color.Green;
                         break;
                     case ScheduleModes.Maintain:
-                        fillRectangle = new Rectangle(graphRect.Left + 5 * i, graphRect.Bottom - MaintainHeight, 5, MaintainHeight);
+                        fillRectangle = new Rectangle(graphRect.Left + BarWidth * i, graphRect.Bottom - MaintainHeight, BarWidth, MaintainHeight);
                         drawingBrush.Color = Color.Orange;
                         break;
                     case ScheduleModes.HeatCycle:
-                        fillRectangle = new Rectangle(graphRect.Left + 5 * i, graphRect.Bottom - HeatHeight, 5, HeatHeight);
+                        fillRectangle = new Rectangle(graphRect.Left + BarWidth * i, graphRect.Bottom - HeatHeight, BarWidth, HeatHeight);
                         drawingBrush.Color = Color.Red;
                         break;
                 }
@@ -68,7 +68,7 @@ namespace Printing
 
             graphics.DrawRectangle(framePen, graphRect);
             // These lines mark the height of each mode so a bar can be read against its level.
-            graphics.DrawLine(framePen, graphRect.Left, graphRect.Bottom - 5, graphRect.Right, graphRect.Bottom - 5);
+            graphics.DrawLine(framePen, graphRect.Left, graphRect.Bottom - OffHeight, graphRect.Right, graphRect.Bottom - OffHeight);
             graphics.DrawLine(framePen, graphRect.Left, graphRect.Bottom - EconomyHeight, graphRect.Right, graphRect.Bottom - EconomyHeight);
             graphics.DrawLine(framePen, graphRect.Left, graphRect.Bottom - MaintainHeight, graphRect.Right, graphRect.Bottom - MaintainHeight);
             graphics.DrawLine(framePen, graphRect.Left, graphRect.Bottom - HeatHeight, graphRect.Right, graphRect.Bottom - HeatHeight);
@@ -77,45 +77,45 @@ namespace Printing
 
             Font axisLabelFont = new Font("Tahoma", 8.0f, FontStyle.Regular);
 
-            SizeF MaintSize = graphics.MeasureString("Maint", axisLabelFont);
+            SizeF maintSize = graphics.MeasureString("Maint", axisLabelFont);
             // The width of "Maint", the widest label, plus 2 pixels sets a shared left edge so
             // every label ends just before the graph.
-            float labelPadding = MaintSize.Width + 2.0f;
+            float labelPadding = maintSize.Width + 2.0f;
             int labelX = (int)Math.Round(graphRect.Left - labelPadding);
             // This is half the measured line height, used to centre each label vertically on its
             // reference line.
-            int labelTextAscent = (int)Math.Round(MaintSize.Height / 2.0f);
+            int labelHalfHeight = (int)Math.Round(maintSize.Height / 2.0f);
 
-            graphics.DrawString("Off", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - 5 /*OFF mode height*/ - labelTextAscent);
-            graphics.DrawString("Econ", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - EconomyHeight - labelTextAscent);
-            graphics.DrawString("Maint", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - MaintainHeight - labelTextAscent);
+            graphics.DrawString("Off", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - OffHeight - labelHalfHeight);
+            graphics.DrawString("Econ", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - EconomyHeight - labelHalfHeight);
+            graphics.DrawString("Maint", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - MaintainHeight - labelHalfHeight);
             // Unlike the other labels, "Heat" is raised by a fixed 8 pixels rather than the
             // measured half height.
             graphics.DrawString("Heat", axisLabelFont, drawingBrush, labelX, graphRect.Bottom - HeatHeight - 8);
 
             //define time axis on bottom
-            int lgDiv, lgDivLen, divx;
+            int division, tickLength, divX;
 
-            for (lgDiv = 0; lgDiv <= NDiv; ++lgDiv)
+            for (division = 0; division <= NDiv; ++division)
             {
-                lgDivLen = 0;
+                tickLength = 0;
 
                 // Even divisions fall on whole hours and get the longer tick; the loop runs to
                 // NDiv inclusive so the 24-hour end also gets one.
-                if ((lgDiv % 2) == 0)
+                if ((division % 2) == 0)
                 {
-                    lgDivLen = LargeTick;
+                    tickLength = LargeTick;
                 }
                 else
                 {
-                    lgDivLen = SmallTick;
+                    tickLength = SmallTick;
                 }
 
                 // Multiplying before dividing keeps the integer result exact; with a width of 240,
                 // tick 13 lands 65 pixels right of the left edge, in step with the 5-pixel bars.
-                divx = (graphRect.Width * lgDiv / NDiv) + graphRect.Left;
+                divX = (graphRect.Width * division / NDiv) + graphRect.Left;
 
-                graphics.DrawLine(framePen, divx, graphRect.Bottom, divx, graphRect.Bottom + lgDivLen);
+                graphics.DrawLine(framePen, divX, graphRect.Bottom, divX, graphRect.Bottom + tickLength);
             }
 
             //define and draw x - axis strings
