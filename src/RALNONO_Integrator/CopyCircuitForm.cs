@@ -34,7 +34,7 @@ namespace RALNONO_Integrator
         private CircuitCollection unassignedCircuitList;
 
         ArrayList list = new ArrayList();
-        private Label label2;
+        private Label lblSeparator;
         private const string TitleTemplate = @"Copy Relay {0}-{1} to...";
 
         #endregion
@@ -76,7 +76,7 @@ namespace RALNONO_Integrator
             this.btnOK = new System.Windows.Forms.Button();
             this.btnClear = new System.Windows.Forms.Button();
             this.btnReset = new System.Windows.Forms.Button();
-            this.label2 = new System.Windows.Forms.Label();
+            this.lblSeparator = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // lstAvailableRelays
@@ -185,19 +185,19 @@ namespace RALNONO_Integrator
             this.btnReset.TabIndex = 0;
             this.btnReset.Text = "Reset";
             // 
-            // label2
+            // lblSeparator
             // 
-            this.label2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
-            this.label2.Location = new System.Drawing.Point(12, 165);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(368, 2);
-            this.label2.TabIndex = 14;
+            this.lblSeparator.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            this.lblSeparator.Location = new System.Drawing.Point(12, 165);
+            this.lblSeparator.Name = "lblSeparator";
+            this.lblSeparator.Size = new System.Drawing.Size(368, 2);
+            this.lblSeparator.TabIndex = 14;
             // 
             // CopyCircuitForm
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(400, 197);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.lblSeparator);
             this.Controls.Add(this.btnReset);
             this.Controls.Add(this.btnClear);
             this.Controls.Add(this.btnOK);
@@ -264,7 +264,7 @@ namespace RALNONO_Integrator
         /// OK stays disabled while the copy list is empty, so a dialog closed with OK always
         /// returns at least one relay.
         /// </summary>
-        private void enableBtnOK()
+        private void EnableBtnOK()
         {
             if (lstCopyList.Items.Count == 0)
             {
@@ -320,7 +320,7 @@ namespace RALNONO_Integrator
                 }
             }
 
-            enableBtnOK();
+            EnableBtnOK();
             // Both move buttons are disabled after a move, since no item is left checked until the
             // user checks again.
             btnAdd.Enabled = false;

@@ -156,7 +156,7 @@ namespace RALNONO_Integrator
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Device List";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DeviceList_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DeviceListForm_FormClosing);
             this.ResumeLayout(false);
 
 		}
@@ -181,8 +181,7 @@ namespace RALNONO_Integrator
 				addressTaken.Add( Convert.ToInt32( item.Text ) );
 			}
 			AddDevice dlg = new AddDevice(addressTaken.ToArray());
-			DialogResult result = dlg.ShowDialog();
-			if ( result == DialogResult.OK )
+			if ( dlg.ShowDialog() == DialogResult.OK )
 			{
 				this.AddDevice( new Device( dlg.Address, dlg.DeviceType ) );
 			}
@@ -197,7 +196,7 @@ namespace RALNONO_Integrator
 			}
 		}
 
-		private void DeviceList_FormClosing( object sender, FormClosingEventArgs e )
+		private void DeviceListForm_FormClosing( object sender, FormClosingEventArgs e )
 		{
 			if ( this.DialogResult == DialogResult.OK )
 			{
@@ -329,15 +328,15 @@ namespace RALNONO_Integrator
 		}
 		private void CleanChangesLists()
 		{
-			ArrayList marsh = new ArrayList();
+			ArrayList addedThenRemoved = new ArrayList();
 			foreach ( int item in this._AdditionList )
 			{
 				if ( this._RemovalList.IndexOf( item )!=-1 )
 				{
-					marsh.Add( item );
+					addedThenRemoved.Add( item );
 				}
 			}
-			foreach ( int item in marsh )
+			foreach ( int item in addedThenRemoved )
 			{
 				this._AdditionList.Remove( item );
 				this._RemovalList.Remove( item );

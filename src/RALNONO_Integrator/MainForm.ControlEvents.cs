@@ -12,8 +12,8 @@ namespace RALNONO_Integrator
         /// </summary>
         private void cbxRgsmControlMode_Format(object sender, ListControlConvertEventArgs e)
         {
-            RgsmControlModes modes = (RgsmControlModes) ((EnumToComboBox) e.ListItem).Value;
-            switch (modes)
+            RgsmControlModes mode = (RgsmControlModes) ((EnumToComboBox) e.ListItem).Value;
+            switch (mode)
             {
                 case RgsmControlModes.AmbientTemp:
                     e.Value = Properties.Resources.AmbientTemp;
@@ -38,8 +38,8 @@ namespace RALNONO_Integrator
         /// </summary>
         private void cbxTempControlMode_Format(object sender, ListControlConvertEventArgs e)
         {
-            TemperatureControlModes modes = (TemperatureControlModes) ((EnumToComboBox) e.ListItem).Value;
-            switch (modes)
+            TemperatureControlModes mode = (TemperatureControlModes) ((EnumToComboBox) e.ListItem).Value;
+            switch (mode)
             {
                 case TemperatureControlModes.LineControl:
                     e.Value = Properties.Resources.LineControl;
@@ -53,13 +53,13 @@ namespace RALNONO_Integrator
                     e.Value = Properties.Resources.Pasc;
                     return;
             }
-            e.Value = Enum.GetName(typeof(TemperatureControlModes), modes);
+            e.Value = Enum.GetName(typeof(TemperatureControlModes), mode);
         }
 
         private void cbxHwatVoltage_Format(object sender, ListControlConvertEventArgs e)
         {
-            HwatVoltages modes = (HwatVoltages) ((EnumToComboBox) e.ListItem).Value;
-            switch (modes)
+            HwatVoltages voltage = (HwatVoltages) ((EnumToComboBox) e.ListItem).Value;
+            switch (voltage)
             {
                 case HwatVoltages._208V:
                     e.Value = Properties.Resources._208V;
@@ -81,13 +81,12 @@ namespace RALNONO_Integrator
         /// </summary>
         private void cbxVoltage_Format(object sender, ListControlConvertEventArgs e)
         {
-            Voltages modes = (Voltages) ((EnumToComboBox) e.ListItem).Value;
-            bool flag = sender == this.cbxHwatVoltage;
-            if (flag)
+            Voltages voltage = (Voltages) ((EnumToComboBox) e.ListItem).Value;
+            if (sender == this.cbxHwatVoltage)
             {
-                modes += 1;
+                voltage += 1;
             }
-            switch (modes)
+            switch (voltage)
             {
                 case Voltages._120V:
                     e.Value = Properties.Resources._120V;
@@ -129,9 +128,8 @@ namespace RALNONO_Integrator
         /// </summary>
         private void cbxVoltage_SelectedIndexChanged(object sender, EventArgs e)
         {
-            bool flag3;
-            bool flag = this._CurrentCircuit != null;
-            if (flag)
+            bool isCustomVoltage;
+            if (this._CurrentCircuit != null)
             {
                 Voltages selectedValue = (Voltages) this.cbxVoltage.SelectedValue;
                 switch (selectedValue)
@@ -140,25 +138,25 @@ namespace RALNONO_Integrator
                     case Voltages._480V_3P:
                     case Voltages._600V:
                     case Voltages._600V_3P:
-                        flag3 = true;
+                        isCustomVoltage = true;
                         break;
 
                     default:
-                        flag3 = false;
+                        isCustomVoltage = false;
                         break;
                 }
-                if (flag3)
+                if (isCustomVoltage)
                 {
                     MessageBox.Show(Properties.Resources.CustomVoltageMessage, Properties.Resources.CustomVoltageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
-                this.lblVoltageWarning.Visible = flag3 && (this._CurrentCircuit.ControlMode == ControlModes.FrostHeave);
+                this.lblVoltageWarning.Visible = isCustomVoltage && (this._CurrentCircuit.ControlMode == ControlModes.FrostHeave);
             }
         }
 
         private void cbxPowerCycleInterval_Format(object sender, ListControlConvertEventArgs e)
         {
-            PowerCycleIntervals modes = (PowerCycleIntervals) ((EnumToComboBox) e.ListItem).Value;
-            switch (modes)
+            PowerCycleIntervals interval = (PowerCycleIntervals) ((EnumToComboBox) e.ListItem).Value;
+            switch (interval)
             {
                 case PowerCycleIntervals.Daily:
                     e.Value = Properties.Resources.Daily;
@@ -214,30 +212,30 @@ namespace RALNONO_Integrator
         /// </summary>
         private void btnSchedule_Click(object sender, EventArgs e)
         {
-            AccsScheduler.Scheduler.HeaterType hWAT_Y;
+            AccsScheduler.Scheduler.HeaterType heaterType;
             switch (this._CurrentCircuit.ControlMode)
             {
                 case ControlModes.Hwat:
-                    hWAT_Y = this._CurrentCircuit.HwatCableType == HwatCableTypes.R2 ? AccsScheduler.Scheduler.HeaterType.HWAT_R2 : AccsScheduler.Scheduler.HeaterType.HWAT_Y2;
+                    heaterType = this._CurrentCircuit.HwatCableType == HwatCableTypes.R2 ? AccsScheduler.Scheduler.HeaterType.HWAT_R2 : AccsScheduler.Scheduler.HeaterType.HWAT_Y2;
                     break;
 
                 case ControlModes.FloorHeating:
-                    hWAT_Y = AccsScheduler.Scheduler.HeaterType.FloorHeating;
+                    heaterType = AccsScheduler.Scheduler.HeaterType.FloorHeating;
                     break;
 
                 case ControlModes.GreasyWaste:
-                    hWAT_Y = AccsScheduler.Scheduler.HeaterType.GreasyWaste;
+                    heaterType = AccsScheduler.Scheduler.HeaterType.GreasyWaste;
                     break;
 
                 case ControlModes.FrostHeave:
-                    hWAT_Y = AccsScheduler.Scheduler.HeaterType.FrostHeave;
+                    heaterType = AccsScheduler.Scheduler.HeaterType.FrostHeave;
                     break;
 
                 default:
-                    hWAT_Y = AccsScheduler.Scheduler.HeaterType.HWAT_Y2;
+                    heaterType = AccsScheduler.Scheduler.HeaterType.HWAT_Y2;
                     break;
             }
-            AccsScheduler.Scheduler scheduler = new AccsScheduler.Scheduler(this._CurrentCircuit.Schedule, hWAT_Y, this._CurrentCircuit.ID);
+            AccsScheduler.Scheduler scheduler = new AccsScheduler.Scheduler(this._CurrentCircuit.Schedule, heaterType, this._CurrentCircuit.ID);
             scheduler.ShowDialog();
             // The schedule is taken back from the dialog whatever button closed it.
             this._CurrentCircuit.Schedule = scheduler.Schedule;
@@ -252,8 +250,7 @@ namespace RALNONO_Integrator
         {
             CopyCircuitForm form = new CopyCircuitForm(this._CircuitDatabase.UnassignedCircuits, this._CurrentCircuit.Address, this._CurrentCircuit.RelayNumber);
             DialogResult result = form.ShowDialog();
-            bool flag = result == DialogResult.OK;
-            if (flag)
+            if (result == DialogResult.OK)
             {
                 foreach (Circuit circuit in form.CopyList)
                 {
@@ -304,8 +301,7 @@ namespace RALNONO_Integrator
 
         private void cbxControlMode_DropDown(object sender, EventArgs e)
         {
-            bool flag = this._CurrentCircuit.ControlMode != ControlModes.TempMonitor;
-            if (flag)
+            if (this._CurrentCircuit.ControlMode != ControlModes.TempMonitor)
             {
                 MessageBox.Show(Properties.Resources.ModeChangeWarningMessage, Properties.Resources.ModeChangeWarningCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -328,18 +324,18 @@ namespace RALNONO_Integrator
                     this.lstCircuitList_SelectedIndexChanged(this.lstCircuitList, EventArgs.Empty);
                     return;
                 }
-                bool flag = selectedValue == ControlModes.RoofGutter;
-                bool flag2 = selectedValue == ControlModes.SnowMelting;
+                bool isRoofGutter = selectedValue == ControlModes.RoofGutter;
+                bool isSnowMelting = selectedValue == ControlModes.SnowMelting;
                 this.ConfigureTabs(selectedValue);
                 this.EnableControls(selectedValue);
                 this.PopulateCircuitModeComboBox(selectedValue);
-                if (flag || flag2)
+                if (isRoofGutter || isSnowMelting)
                 {
-                    if (flag)
+                    if (isRoofGutter)
                     {
                         this.gbxRgsmControl.Text = "Roof and Gutter Options";
                     }
-                    else if (flag2)
+                    else if (isSnowMelting)
                     {
                         this.gbxRgsmControl.Text = "Snow Melting Options";
                     }
@@ -452,8 +448,7 @@ namespace RALNONO_Integrator
             }
             // A Device object or null as the selected value means there is no usable address yet,
             // so the number box stays disabled. Any other value is cast to int as the address.
-            bool flag = (((ComboBox) sender).SelectedValue is Device) || (((ComboBox) sender).SelectedValue == null);
-            if (flag)
+            if ((((ComboBox) sender).SelectedValue is Device) || (((ComboBox) sender).SelectedValue == null))
             {
                 box.Enabled = false;
             }
@@ -520,15 +515,15 @@ namespace RALNONO_Integrator
                 RtdLetters rtdLetter;
                 // A value of 0 means nothing is selected. Address 0 marks an empty RTD slot
                 // throughout this handler.
-                int num = 0;
-                int num2 = 0;
+                int rtdAddress = 0;
+                int rtdNumber = 0;
                 bool flag = sender == this.cbxRtdNumA;
                 if (flag)
                 {
                     cbxRtdMode = this.cbxRtdModeA;
                     rtdLetter = RtdLetters.A;
-                    num = this.cbxRtdAddrA.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrA.SelectedValue);
-                    num2 = this.cbxRtdNumA.SelectedValue == null ? 0 : ((int) this.cbxRtdNumA.SelectedValue);
+                    rtdAddress = this.cbxRtdAddrA.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrA.SelectedValue);
+                    rtdNumber = this.cbxRtdNumA.SelectedValue == null ? 0 : ((int) this.cbxRtdNumA.SelectedValue);
                 }
                 else
                 {
@@ -537,8 +532,8 @@ namespace RALNONO_Integrator
                     {
                         cbxRtdMode = this.cbxRtdModeB;
                         rtdLetter = RtdLetters.B;
-                        num = this.cbxRtdAddrB.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrB.SelectedValue);
-                        num2 = this.cbxRtdNumB.SelectedValue == null ? 0 : ((int) this.cbxRtdNumB.SelectedValue);
+                        rtdAddress = this.cbxRtdAddrB.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrB.SelectedValue);
+                        rtdNumber = this.cbxRtdNumB.SelectedValue == null ? 0 : ((int) this.cbxRtdNumB.SelectedValue);
                     }
                     else
                     {
@@ -547,15 +542,15 @@ namespace RALNONO_Integrator
                         {
                             cbxRtdMode = this.cbxRtdModeC;
                             rtdLetter = RtdLetters.C;
-                            num = this.cbxRtdAddrC.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrC.SelectedValue);
-                            num2 = this.cbxRtdNumC.SelectedValue == null ? 0 : ((int) this.cbxRtdNumC.SelectedValue);
+                            rtdAddress = this.cbxRtdAddrC.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrC.SelectedValue);
+                            rtdNumber = this.cbxRtdNumC.SelectedValue == null ? 0 : ((int) this.cbxRtdNumC.SelectedValue);
                         }
                         else
                         {
                             cbxRtdMode = this.cbxRtdModeD;
                             rtdLetter = RtdLetters.D;
-                            num = this.cbxRtdAddrD.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrD.SelectedValue);
-                            num2 = this.cbxRtdNumD.SelectedValue == null ? 0 : ((int) this.cbxRtdNumD.SelectedValue);
+                            rtdAddress = this.cbxRtdAddrD.SelectedValue == null ? 0 : ((int) this.cbxRtdAddrD.SelectedValue);
+                            rtdNumber = this.cbxRtdNumD.SelectedValue == null ? 0 : ((int) this.cbxRtdNumD.SelectedValue);
                         }
                     }
                 }
@@ -566,10 +561,10 @@ namespace RALNONO_Integrator
                 {
                     if (i != ((int) rtdLetter))
                     {
-                        bool flag2 = this._CurrentCircuit.Rtds[i].Address == 0;
-                        bool flag3 = this._CurrentCircuit.Rtds[i].Address == num;
-                        bool flag4 = this._CurrentCircuit.Rtds[i].Number == num2;
-                        if (!flag2 && (flag3 && flag4))
+                        bool isEmptySlot = this._CurrentCircuit.Rtds[i].Address == 0;
+                        bool sameAddress = this._CurrentCircuit.Rtds[i].Address == rtdAddress;
+                        bool sameNumber = this._CurrentCircuit.Rtds[i].Number == rtdNumber;
+                        if (!isEmptySlot && (sameAddress && sameNumber))
                         {
                             flag = true;
                             break;
@@ -588,16 +583,16 @@ namespace RALNONO_Integrator
                 }
                 // Applies only when the sensor sits at another circuit's address/relay pair. The
                 // owning circuit is found by the number computed from that pair.
-                if ((num != 0) && ((num != this._CurrentCircuit.Address) || (num2 != this._CurrentCircuit.RelayNumber)))
+                if ((rtdAddress != 0) && ((rtdAddress != this._CurrentCircuit.Address) || (rtdNumber != this._CurrentCircuit.RelayNumber)))
                 {
-                    Circuit circuit = this._CircuitDatabase.Circuits.Find(Circuit.CalculateCircuitNumber(num, num2));
+                    Circuit circuit = this._CircuitDatabase.Circuits.Find(Circuit.CalculateCircuitNumber(rtdAddress, rtdNumber));
                     if (circuit != null)
                     {
                         flag = false;
                         // If the owning circuit already lists this sensor, it is left unchanged.
                         foreach (Rtd rtd in circuit.Rtds)
                         {
-                            if ((rtd.Address == num) && (rtd.Number == num2))
+                            if ((rtd.Address == rtdAddress) && (rtd.Number == rtdNumber))
                             {
                                 flag = true;
                                 break;
@@ -625,8 +620,8 @@ namespace RALNONO_Integrator
                                 // empty; afterwards C=(7,1) and A=(5,2).
                                 if (circuit.RtdA.Address == 0)
                                 {
-                                    circuit.RtdA.Address = num;
-                                    circuit.RtdA.Number = num2;
+                                    circuit.RtdA.Address = rtdAddress;
+                                    circuit.RtdA.Number = rtdNumber;
                                 }
                                 else
                                 {
@@ -635,10 +630,10 @@ namespace RALNONO_Integrator
                                         if (circuit.Rtds[j].Address == 0)
                                         {
                                             int address = circuit.RtdA.Address;
-                                            int num5 = circuit.RtdA.Number;
+                                            int number = circuit.RtdA.Number;
                                             circuit.RtdA.Reset();
                                             circuit.Rtds[j].Address = address;
-                                            circuit.Rtds[j].Number = num5;
+                                            circuit.Rtds[j].Number = number;
                                             circuit.RtdA.Address = circuit.Address;
                                             circuit.RtdA.Number = circuit.RelayNumber;
                                             break;
@@ -653,7 +648,7 @@ namespace RALNONO_Integrator
                                 this._OkToSaveRtd = false;
                                 (sender as ComboBox).SelectedValue = this._CurrentCircuit.Rtds[(int) rtdLetter].Number;
                                 this._OkToSaveRtd = true;
-                                MessageBox.Show(string.Format(Properties.Resources.NoFreeRTDSlotMessage, num, num2), Properties.Resources.NoFreeRTDSlotCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                MessageBox.Show(string.Format(Properties.Resources.NoFreeRTDSlotMessage, rtdAddress, rtdNumber), Properties.Resources.NoFreeRTDSlotCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return;
                             }
                         }
@@ -667,7 +662,7 @@ namespace RALNONO_Integrator
                 // A circuit's own sensor (same address and relay) is moved into slot A, except in
                 // external-device mode. The move swaps the two Rtd objects rather than copying
                 // their fields.
-                if (((num == this._CurrentCircuit.Address) && (num2 == this._CurrentCircuit.RelayNumber)) && (this._CurrentCircuit.RgsmControlMode != RgsmControlModes.ExternalDevice))
+                if (((rtdAddress == this._CurrentCircuit.Address) && (rtdNumber == this._CurrentCircuit.RelayNumber)) && (this._CurrentCircuit.RgsmControlMode != RgsmControlModes.ExternalDevice))
                 {
                     if (rtdLetter == RtdLetters.A)
                     {
@@ -706,24 +701,24 @@ namespace RALNONO_Integrator
         {
             if (rtdLetter != RtdLetters.A)
             {
-                Rtd rtd3 = circuit.RtdA;
+                Rtd oldRtdA = circuit.RtdA;
                 circuit.RtdA = circuit.Rtds[(int) rtdLetter];
                 switch (rtdLetter)
                 {
                     case RtdLetters.A:
-                        circuit.RtdA = rtd3;
+                        circuit.RtdA = oldRtdA;
                         break;
 
                     case RtdLetters.B:
-                        circuit.RtdB = rtd3;
+                        circuit.RtdB = oldRtdA;
                         break;
 
                     case RtdLetters.C:
-                        circuit.RtdC = rtd3;
+                        circuit.RtdC = oldRtdA;
                         break;
 
                     case RtdLetters.D:
-                        circuit.RtdD = rtd3;
+                        circuit.RtdD = oldRtdA;
                         break;
                 }
             }
@@ -835,10 +830,10 @@ namespace RALNONO_Integrator
         {
             if ((this._CurrentCircuit != null) && (this.cbxSetpointMode.SelectedValue != null))
             {
-                bool flag = ((SetpointModes) this.cbxSetpointMode.SelectedValue) == SetpointModes.Variable;
-                this.btnSchedule.Enabled = flag;
-                this.txtEconomy.Enabled = flag && (this._CurrentCircuit.ControlMode != ControlModes.FrostHeave);
-                this.lblScheduleWarning.Visible = flag && (this._CurrentCircuit.ControlMode == ControlModes.FrostHeave);
+                bool isVariable = ((SetpointModes) this.cbxSetpointMode.SelectedValue) == SetpointModes.Variable;
+                this.btnSchedule.Enabled = isVariable;
+                this.txtEconomy.Enabled = isVariable && (this._CurrentCircuit.ControlMode != ControlModes.FrostHeave);
+                this.lblScheduleWarning.Visible = isVariable && (this._CurrentCircuit.ControlMode == ControlModes.FrostHeave);
             }
         }
 
@@ -850,15 +845,15 @@ namespace RALNONO_Integrator
         {
             if (this._CurrentCircuit != null)
             {
-                bool flag = this._CurrentCircuit.ControlMode == ControlModes.PipeFreeze;
-                bool flag2 = this._CurrentCircuit.ControlMode == ControlModes.FuelOil;
-                if (flag || flag2)
+                bool isPipeFreeze = this._CurrentCircuit.ControlMode == ControlModes.PipeFreeze;
+                bool isFuelOil = this._CurrentCircuit.ControlMode == ControlModes.FuelOil;
+                if (isPipeFreeze || isFuelOil)
                 {
                     this.txtMaintain.Enabled = this.cbxTempControlMode.SelectedIndex != 2;
-                    bool flag3 = this.cbxTempControlMode.SelectedIndex == 2;
+                    bool isPasc = this.cbxTempControlMode.SelectedIndex == 2;
                     this.EnableRTDPanel();
-                    this.txtDeadband.Enabled = !flag3;
-                    this.gbxPasc.Visible = flag3;
+                    this.txtDeadband.Enabled = !isPasc;
+                    this.gbxPasc.Visible = isPasc;
                     if (this._CurrentCircuit != null)
                     {
                         this.PopulateRtdModeComboBoxes(this._CurrentCircuit.ControlMode);
@@ -903,11 +898,11 @@ namespace RALNONO_Integrator
         /// </summary>
         private void NumericKeyPressFilter(object sender, KeyPressEventArgs e)
         {
-            bool digit = char.IsDigit(e.KeyChar);
-            bool flag2 = e.KeyChar == '\b';
-            bool flag3 = e.KeyChar == '.';
-            bool flag4 = e.KeyChar == '-';
-            if (!digit && ((!flag2 && !flag3) && !flag4))
+            bool isDigit = char.IsDigit(e.KeyChar);
+            bool isBackspace = e.KeyChar == '\b';
+            bool isPoint = e.KeyChar == '.';
+            bool isMinus = e.KeyChar == '-';
+            if (!isDigit && ((!isBackspace && !isPoint) && !isMinus))
             {
                 e.Handled = true;
             }
@@ -918,8 +913,7 @@ namespace RALNONO_Integrator
         /// </summary>
         private void lstCircuitList_KeyUp(object sender, KeyEventArgs e)
         {
-            bool flag = e.KeyCode == Keys.Delete;
-            if (flag)
+            if (e.KeyCode == Keys.Delete)
             {
                 this.UnassignSelectedCircuits();
             }
@@ -932,8 +926,7 @@ namespace RALNONO_Integrator
         /// </summary>
         private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            bool flag = this._CircuitDatabase.DataChanged;
-            if (flag)
+            if (this._CircuitDatabase.DataChanged)
             {
                 DialogResult result = MessageBox.Show(string.Format(Properties.Resources.DataChangedMessage, this._CurrentFileShortName), Properties.Resources.DataChangedCaption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Exclamation);
                 switch (result)

@@ -113,7 +113,7 @@ namespace RALNONO_Integrator
 
                 /* Loop through circuits.  If it finds a device (not a temperature monitor) stop 
                 * and continue.  If none is found, delete the temperature monitor.*/
-                bool isTempMonitorPresent = false;
+                bool isDevicePresent = false;
                 // This looks for any circuit whose address is not 100. If there is none, the list
                 // holds only the temperature monitor, or nothing, and it is cleared. A
                 // configuration therefore never holds the monitor without at least one other
@@ -122,12 +122,12 @@ namespace RALNONO_Integrator
                 {
                     if (circuit.Address != Constants.TMDeviceNumber)
                     {
-                        isTempMonitorPresent = true;
+                        isDevicePresent = true;
                         break;
                     }
                 }
 
-                if (!isTempMonitorPresent)
+                if (!isDevicePresent)
                 {
                     _CircuitDatabase.Circuits.Clear();
                 }
@@ -156,7 +156,7 @@ namespace RALNONO_Integrator
                 // The flag is saved, cleared while the RTD boxes are filled, and restored at the
                 // end, so whatever it gates is off while these values are loaded. A return between
                 // here and the restore would leave it false.
-                bool SaveRtd = _OkToSaveRtd;
+                bool okToSaveRtd = _OkToSaveRtd;
                 _OkToSaveRtd = false;
                 bool unassignedCircuit = _CurrentCircuit.ControlMode == ControlModes.Unassigned;
                 bool hwat = _CurrentCircuit.ControlMode == ControlModes.Hwat;
@@ -319,7 +319,7 @@ namespace RALNONO_Integrator
                     btnDeleteRtdD.Visible = false;
                 }
 
-                _OkToSaveRtd = SaveRtd;
+                _OkToSaveRtd = okToSaveRtd;
                 SetRtdALabel();
             }
         }
@@ -332,8 +332,7 @@ namespace RALNONO_Integrator
             // stays where it is.
             if ((ControlModes) cbxControlMode.SelectedValue == ControlModes.Hwat)
             {
-                var loc = gbxSetpointMode.Location;
-                if (loc.Equals(gbxPasc.Location))
+                if (gbxSetpointMode.Location.Equals(gbxPasc.Location))
                 {
                     gbxSetpointMode.Location = gbxFailSafe.Location;
                 }
@@ -539,13 +538,13 @@ namespace RALNONO_Integrator
 
         private void PopulateRgsmComboBox(ControlModes controlMode)
         {
-            int numOfCircModes = Enum.GetValues(typeof (RgsmControlModes)).Length;
+            int numOfRgsmModes = Enum.GetValues(typeof (RgsmControlModes)).Length;
 
             // Clear and repopulate cbxRgsmControlMode
-            bool clearCircuitModeList =
-                (controlMode == ControlModes.RoofGutter && cbxRgsmControlMode.Items.Count != numOfCircModes)
-                || (controlMode == ControlModes.SnowMelting && cbxRgsmControlMode.Items.Count != numOfCircModes - 1);
-            if (clearCircuitModeList)
+            bool clearRgsmModeList =
+                (controlMode == ControlModes.RoofGutter && cbxRgsmControlMode.Items.Count != numOfRgsmModes)
+                || (controlMode == ControlModes.SnowMelting && cbxRgsmControlMode.Items.Count != numOfRgsmModes - 1);
+            if (clearRgsmModeList)
             {
                 // The binding is removed and DataSource set to null before Items.Clear(), because
                 // Items cannot be changed while a DataSource is set. The binding is added again
@@ -556,11 +555,11 @@ namespace RALNONO_Integrator
                 cbxRgsmControlMode.DataBindings.Clear();
                 cbxRgsmControlMode.DataSource = null;
                 cbxRgsmControlMode.Items.Clear();
-                List<object> circuitModeSource =
+                List<object> rgsmModeSource =
                     EnumToComboBox.CreateDataSourceFor(typeof (RgsmControlModes), controlMode);
                 if (controlMode == ControlModes.SnowMelting)
-                    circuitModeSource.RemoveAt(3);
-                cbxRgsmControlMode.DataSource = circuitModeSource;
+                    rgsmModeSource.RemoveAt(3);
+                cbxRgsmControlMode.DataSource = rgsmModeSource;
                 cbxRgsmControlMode.DisplayMember = "EscapedValue";
                 cbxRgsmControlMode.ValueMember = "Value";
                 cbxRgsmControlMode.SelectedIndex = -1;

@@ -32,22 +32,22 @@ namespace RALNONO_Integrator
                 string template = Resources.toolTipTemplate;
                 string sTempUnit = "°" + _CircuitDatabase.TemperatureUnits;
                 string sCurrentUnit = Resources.MilliampereUnit;
-                // These tooltips show a fixed range, 0 to 999 minutes for the filter and 10 to 200
-                // for the mA and % fields, rather than a range from Constants.
-                toolTip.SetToolTip(txtAlarmFilter, String.Format(template, 0, 999, " " + Resources.MinutesUnit));
+                // The filter, mA and % ranges are fixed limits, not temperatures, so they are not
+                // unit-converted.
+                toolTip.SetToolTip(txtAlarmFilter, String.Format(template, Constants.MinAlarmFilter, Constants.MaxAlarmFilter, " " + Resources.MinutesUnit));
                 toolTip.SetToolTip(txtAmbient, String.Format(template, Math.Round(Constants.MinHwatAmbient), Math.Round(Constants.MaxHwatAmbient), sTempUnit));
                 toolTip.SetToolTip(txtAmbientOverride, String.Format(template, Math.Round(Constants.MinFlhtAmbientOverride), Math.Round(Constants.MaxFlhtAmbientOverride), sTempUnit));
                 toolTip.SetToolTip(txtDeadband, String.Format(template, Math.Round(Constants.MinDeadband), Math.Round(Constants.MaxDeadband), sTempUnit));
                 toolTip.SetToolTip(txtEconomy, String.Format(template, Math.Round(Constants.MinEconomy), Math.Round(Constants.MaxEconomy), sTempUnit));
-                toolTip.SetToolTip(txtGFAlarm, String.Format(template, 10, 200, sCurrentUnit));
-                toolTip.SetToolTip(txtGFTrip, String.Format(template, 10, 200, sCurrentUnit));
+                toolTip.SetToolTip(txtGFAlarm, String.Format(template, Constants.MinGF, Constants.MaxGF, sCurrentUnit));
+                toolTip.SetToolTip(txtGFTrip, String.Format(template, Constants.MinGF, Constants.MaxGF, sCurrentUnit));
                 toolTip.SetToolTip(txtHighTempAlarm, String.Format(template, Math.Round(Constants.MinHighTemp), Math.Round(Constants.MaxHighTemp), sTempUnit));
                 toolTip.SetToolTip(txtHighTempCutout, String.Format(template, Math.Round(Constants.MinHighTempCutout), Math.Round(Constants.MaxHighTempCutout), sTempUnit));
                 toolTip.SetToolTip(txtRgsmHighTempOverride, String.Format(template, Math.Round(Constants.MinHighTempOverride), Math.Round(Constants.MaxHighTempOverride), sTempUnit));
                 toolTip.SetToolTip(txtLowTempAlarm, String.Format(template, Math.Round(Constants.MinLowTemp), Math.Round(Constants.MaxLowTemp), sTempUnit));
                 toolTip.SetToolTip(txtMaintain, String.Format(template, Math.Round(Constants.MinMaintain), Math.Round(Constants.MaxMaintain), sTempUnit));
                 toolTip.SetToolTip(txtMinAmbient, String.Format(template, Math.Round(Constants.MinPascMinAmbient), Math.Round(Constants.MaxPascMinAmbient), sTempUnit));
-                toolTip.SetToolTip(txtPowerAdjust, String.Format(template, 10, 200, "%"));
+                toolTip.SetToolTip(txtPowerAdjust, String.Format(template, Constants.MinPascPowerAdjust, Constants.MaxPascPowerAdjust, "%"));
                 // Power-off delay and power factor are shown without Math.Round, unlike the
                 // temperature ranges.
                 toolTip.SetToolTip(txtRgsmPowerOffDelay, String.Format(template, Constants.MinPowerOffDelay, Constants.MaxPowerOffDelay, " " + Resources.HourUnit));
@@ -107,7 +107,6 @@ namespace RALNONO_Integrator
             // value.
             Boolean isDisabled = !((Binding)sender).Control.Enabled;
             Boolean isUnassigned = (_CurrentCircuit.ControlMode == ControlModes.Unassigned);
-            object sendobj = ((Binding)sender).Control;
             if (isDisabled || (isUnassigned))
             {
                 e.Value = string.Empty;
@@ -989,7 +988,7 @@ namespace RALNONO_Integrator
         {
             // Each combo item wraps an enum value; it is shown with its localized resource text,
             // and unlisted values fall back to the enum name.
-            Object value = (Object)((EnumToComboBox)e.ListItem).Value;
+            Object value = ((EnumToComboBox)e.ListItem).Value;
             switch ((CircuitModes)value)
             {
                 case CircuitModes.Enabled:
@@ -1013,7 +1012,7 @@ namespace RALNONO_Integrator
         /// </summary>
         void cbxCableType_Format(object sender, ListControlConvertEventArgs e)
         {
-            Object value = (Object)((EnumToComboBox)e.ListItem).Value;
+            Object value = ((EnumToComboBox)e.ListItem).Value;
             switch ((HwatCableTypes)value)
             {
                 case HwatCableTypes.R2:
@@ -1034,7 +1033,7 @@ namespace RALNONO_Integrator
         /// </summary>
         void cbxFailSafe_Format(object sender, ListControlConvertEventArgs e)
         {
-            Object value = (Object)((EnumToComboBox)e.ListItem).Value;
+            Object value = ((EnumToComboBox)e.ListItem).Value;
             switch ((FailsafeModes)value)
             {
                 case FailsafeModes.FailOff:
@@ -1055,7 +1054,7 @@ namespace RALNONO_Integrator
         /// </summary>
         void cbxMinPipeSize_Format(object sender, ListControlConvertEventArgs e)
         {
-            Object value = (Object)((EnumToComboBox)e.ListItem).Value;
+            Object value = ((EnumToComboBox)e.ListItem).Value;
             switch ((PascPipeSizes)value)
             {
                 case PascPipeSizes.Half:
@@ -1078,7 +1077,7 @@ namespace RALNONO_Integrator
         /// </summary>
         void cbxControlMode_Format(object sender, ListControlConvertEventArgs e)
         {
-            Object value = (Object)((EnumToComboBox)e.ListItem).Value;
+            Object value = ((EnumToComboBox)e.ListItem).Value;
             switch ((ControlModes)value)
             {
                 case ControlModes.Hwat:

@@ -130,7 +130,7 @@ namespace RALNONO_Integrator
 
         #endregion Constructors
 
-        #region Method Prototypes
+        #region Private Methods
 
         private void AddTabs(params TabPage[] tabPages)
         {
@@ -411,7 +411,7 @@ namespace RALNONO_Integrator
             int address, number;
             ComboBox cbxAddress = null, cbxNumber = null, cbxMode = null;
             bool proceed = true;
-            int circuitNumber = 1;
+            int rtdSlot = 1;
             DialogResult dlgRes;
 
             switch (rtd)
@@ -420,28 +420,28 @@ namespace RALNONO_Integrator
                     cbxAddress = cbxRtdAddrA;
                     cbxNumber = cbxRtdNumA;
                     cbxMode = cbxRtdModeA;
-                    circuitNumber = 1;
+                    rtdSlot = 1;
                     break;
 
                 case RtdLetters.B:
                     cbxAddress = cbxRtdAddrB;
                     cbxNumber = cbxRtdNumB;
                     cbxMode = cbxRtdModeB;
-                    circuitNumber = 2;
+                    rtdSlot = 2;
                     break;
 
                 case RtdLetters.C:
                     cbxAddress = cbxRtdAddrC;
                     cbxNumber = cbxRtdNumC;
                     cbxMode = cbxRtdModeC;
-                    circuitNumber = 3;
+                    rtdSlot = 3;
                     break;
 
                 case RtdLetters.D:
                     cbxAddress = cbxRtdAddrD;
                     cbxNumber = cbxRtdNumD;
                     cbxMode = cbxRtdModeD;
-                    circuitNumber = 4;
+                    rtdSlot = 4;
                     break;
             }
 
@@ -476,7 +476,7 @@ namespace RALNONO_Integrator
                                 // The current circuit's own match is the slot whose default mode
                                 // its combo box takes below.
                                 if (circuit == _CurrentCircuit)
-                                    circuitNumber = i + 1;
+                                    rtdSlot = i + 1;
                             }
                         }
                     }
@@ -494,7 +494,7 @@ namespace RALNONO_Integrator
                 cbxNumber.SelectedIndex = -1;
                 // The default mode depends on the address and number, so they must be cleared
                 // first or the old assignment would decide it.
-                cbxMode.SelectedValue = Circuit.DetermineDefaultRTDMode(_CurrentCircuit, circuitNumber); // Must be after reset of address and number
+                cbxMode.SelectedValue = Circuit.DetermineDefaultRTDMode(_CurrentCircuit, rtdSlot); // Must be after reset of address and number
             }
         }
 
@@ -809,7 +809,7 @@ namespace RALNONO_Integrator
             return rtdModes;
         }
 
-        #endregion Method Prototypes
+        #endregion Private Methods
 
         #region Event Handlers
 

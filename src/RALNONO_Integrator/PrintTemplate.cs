@@ -202,12 +202,12 @@ namespace RALNONO_Integrator
         }
 
         /// <summary>
-        /// Maps a setting enum value to its localized display text for printouts. ControlMode is
+        /// Maps a setting enum value to its localized display text for printouts. controlMode is
         /// the circuit's application mode and only changes the wording of RtdControlModes values.
         /// Any type or value not matched here yields an empty string, so a newly added enum member
         /// prints blank until it gets a case.
         /// </summary>
-        private static string EnumToString(Enum enumeration, AccsDatabase.ControlModes ControlMode)
+        private static string EnumToString(Enum enumeration, AccsDatabase.ControlModes controlMode)
         {
             // Dispatch is on the runtime type of the boxed value, so a value of an enum not listed
             // here falls through to the empty string rather than throwing.
@@ -215,9 +215,7 @@ namespace RALNONO_Integrator
 
             if (type == typeof(AccsDatabase.ControlModes))
             {
-                AccsDatabase.ControlModes controlMode = (AccsDatabase.ControlModes)enumeration;
-
-                switch (controlMode)
+                switch ((AccsDatabase.ControlModes)enumeration)
                 {
                     case AccsDatabase.ControlModes.FloorHeating: return Properties.Resources.FloorHeating;
                     case AccsDatabase.ControlModes.FrostHeave: return Properties.Resources.FrostHeave;
@@ -306,7 +304,7 @@ namespace RALNONO_Integrator
             {
                 // TemperatureControlModes and RtdControlModes share the AmbientControl and
                 // LineControl strings, but only the RTD branch varies the wording with
-                // ControlMode.
+                // controlMode.
                 switch ((AccsDatabase.TemperatureControlModes)enumeration)
                 {
                     case AccsDatabase.TemperatureControlModes.AmbientControl: return Properties.Resources.AmbientControl;
@@ -339,29 +337,27 @@ namespace RALNONO_Integrator
             }
             else if (type == typeof(AccsDatabase.RtdControlModes))
             {
-                AccsDatabase.RtdControlModes rdControlMode = (AccsDatabase.RtdControlModes)enumeration;
-
-                switch (rdControlMode)
+                switch ((AccsDatabase.RtdControlModes)enumeration)
                 {
                     case AccsDatabase.RtdControlModes.AmbientControl: return Properties.Resources.AmbientControl;
                     case AccsDatabase.RtdControlModes.AmbientMonitor: return Properties.Resources.AmbientMonitor;
                     // For floor heating, external control is printed as an override rather than as
                     // control.
                     case AccsDatabase.RtdControlModes.ExternalControl:
-                        if (ControlMode == AccsDatabase.ControlModes.FloorHeating)
+                        if (controlMode == AccsDatabase.ControlModes.FloorHeating)
                             return Properties.Resources.ExternalOverride;
                         else
                             return Properties.Resources.ExternalControl;
                     // For floor heating, line control is printed as floor sensing.
                     case AccsDatabase.RtdControlModes.LineControl:
-                        if (ControlMode == AccsDatabase.ControlModes.FloorHeating)
+                        if (controlMode == AccsDatabase.ControlModes.FloorHeating)
                             return Properties.Resources.FloorSensing;
                         else
                             return Properties.Resources.LineControl;
                     // For roof gutter and snow melting modes, line monitoring is printed as a high
                     // temperature override; every other mode keeps the plain line monitor text.
                     case AccsDatabase.RtdControlModes.LineMonitor:
-                        switch (ControlMode)
+                        switch (controlMode)
                         {
                             case AccsDatabase.ControlModes.RoofGutter:
                             case AccsDatabase.ControlModes.SnowMelting:

@@ -21,8 +21,8 @@ namespace RALNONO_Integrator
 
             // Any argument, option or path, takes the command-line route; with no arguments the
             // form is shown normally through Application.Run.
-            Boolean launchedWithFile = (args.Length != 0);
-            if (launchedWithFile)
+            Boolean hasArguments = (args.Length != 0);
+            if (hasArguments)
             {
                 // special options first
                 bool quickExit = false;
@@ -44,7 +44,7 @@ namespace RALNONO_Integrator
                 // the last one wins.
                 foreach (String one in args) 
                 {
-                    if (!one.StartsWith("-")) mainForm._CurrentFilePath = (String)one;
+                    if (!one.StartsWith("-")) mainForm._CurrentFilePath = one;
                 }
                 // The import and the optional passes run before the window is shown; with
                 // -quickexit it is never shown, and Main returns when they finish.
@@ -52,12 +52,12 @@ namespace RALNONO_Integrator
                 bool loaded = mainForm.ImportFile();
                 if (backfill && loaded) mainForm.BackfillBuses();
                 if (redundancy && loaded) mainForm.RecalculatePrimaries();
-                mainForm.Activated += new EventHandler(Activated);
+                mainForm.Activated += new EventHandler(MainForm_Activated);
                 if (!quickExit) Application.Run(mainForm);
             }
             else
             {
-                mainForm.Activated += new EventHandler(Activated);
+                mainForm.Activated += new EventHandler(MainForm_Activated);
                 Application.Run(mainForm);
             }
         }
@@ -65,13 +65,12 @@ namespace RALNONO_Integrator
         /// <summary>
         /// Brings the main window to the front once it has been activated
         /// </summary>
-        static void Activated(object sender, EventArgs e)
+        static void MainForm_Activated(object sender, EventArgs e)
         {
             // Blocks the UI thread for one second on every activation before bringing the window
             // to the front.
             System.Threading.Thread.Sleep(1000);
-            MainForm mainForm = (MainForm)sender;
-            mainForm.Activate();
+            ((MainForm)sender).Activate();
         }
     }
 }
