@@ -42,7 +42,7 @@ namespace RALNONO_Integrator.Tests
                         Application.DoEvents();
                         Thread.Sleep(10);
                     }
-                    engine.backGroundThread.Join();
+                    engine.backgroundThread.Join();
 
                     Assert.True(form.LoadFile, form.Controls["txtOutput"].Text);
                     Assert.Equal(received, form.FilePath);

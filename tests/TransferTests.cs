@@ -32,7 +32,7 @@ namespace RALNONO_Integrator.Tests
                 var engine = new LoadDataSetXMLData();
                 UseSchemaBesideTests(engine);
                 start(engine);
-                Assert.True(engine.backGroundThread.Join(60000));
+                Assert.True(engine.backgroundThread.Join(60000));
             }
             finally
             {
@@ -48,7 +48,7 @@ namespace RALNONO_Integrator.Tests
         /// </summary>
         internal static void UseSchemaBesideTests(LoadDataSetXMLData engine)
         {
-            typeof(LoadDataSetXMLData).GetField("myLoadSchema", BindingFlags.NonPublic | BindingFlags.Instance)
+            typeof(LoadDataSetXMLData).GetField("schemaPath", BindingFlags.NonPublic | BindingFlags.Instance)
                 .SetValue(engine, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLSchemaUIT.xsd"));
         }
 
@@ -238,13 +238,13 @@ namespace RALNONO_Integrator.Tests
 
                 // Input register 5000 is outside the controller's map.
                 Assert.False(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 5000, 1, buffer));
-                Assert.Equal(2, SensorModbus.GetlastModbusError());
+                Assert.Equal(2, SensorModbus.GetLastModbusError());
                 Assert.Equal(new[] { "Modbus Error: Illegal Data Address\r\n" }, messages);
 
                 messages.Clear();
                 controller.Stop();
                 Assert.False(sensorModbus.GetModbusRegisters(comPort.Ethernet, 1, 4, 0, 1, buffer));
-                Assert.Equal(0, SensorModbus.GetlastModbusError());
+                Assert.Equal(0, SensorModbus.GetLastModbusError());
                 Assert.Equal(3, messages.Count(m => m == "Comm Timeout: Retrying...\r\n"));
             }
             finally

@@ -62,7 +62,7 @@ namespace EltaRia
         /// </summary>
         private static double ToHostUnits(double tenths, tempUnits units, int offset)
         {
-            if (units == SensorModbus.bHostPortModeUnits)
+            if (units == SensorModbus.hostPortUnits)
                 return tenths;
             if (units == tempUnits.DegreesC)
                 return tenths * 9 / 5 + offset * 10;
@@ -71,7 +71,7 @@ namespace EltaRia
 
         private static double FromHostUnits(double tenths, tempUnits units, int offset)
         {
-            if (units == SensorModbus.bHostPortModeUnits)
+            if (units == SensorModbus.hostPortUnits)
                 return tenths;
             if (units == tempUnits.DegreesC)
                 return (tenths - offset * 10) * 5 / 9;

@@ -3,6 +3,7 @@ using System.Xml;
 using System.Data;
 using System.Threading;
 using System.Windows.Forms;
+using AccsDatabase;
 using AccsXmlIO;
 
 namespace EltaRia
@@ -41,7 +42,7 @@ namespace EltaRia
 
         private SensorModbus sensorModbus;
 
-        private string myLoadSchema;
+        private string schemaPath;
         private XmlDataDocument myXmlDataDocument;
 
         private string xmlSaveFileName = String.Empty;
@@ -52,7 +53,7 @@ namespace EltaRia
         private static int lowTempDefault, highTempDefault, highTempCutoutDefault, minAmbientTempDefault;
         private static int deadbandDefault;
 
-        internal Thread backGroundThread;
+        internal Thread backgroundThread;
 
         #region default temnperatures
         //These raw defaults are in tenths of a degree F.
@@ -186,7 +187,7 @@ namespace EltaRia
                 ambientOverrideDefault = 55;
                 lowTempDefault = 40;
                 highTempDefault = 130;
-                highTempCutoutDefault = GROUND_FAULT_ALARM_DEFAULT;
+                highTempCutoutDefault = 20;
                 minAmbientTempDefault = -40;
                 deadbandDefault = 5;
             }
@@ -215,7 +216,7 @@ namespace EltaRia
         {
             sensorModbus = new SensorModbus();
 
-            myLoadSchema = Application.StartupPath + "\\XMLSchemaUIT.xsd";
+            schemaPath = Application.StartupPath + "\\XMLSchemaUIT.xsd";
         }
 
         /// <summary>
@@ -228,9 +229,9 @@ namespace EltaRia
             {
                 xmlLoadFileName = xmlFileName;
                 bThreadRunning = true;
-                backGroundThread = new Thread(LoadRALNONO_UITXmlDocumentThread);
-                backGroundThread.Priority = ThreadPriority.BelowNormal;
-                backGroundThread.Start();
+                backgroundThread = new Thread(LoadRALNONO_UITXmlDocumentThread);
+                backgroundThread.Priority = ThreadPriority.BelowNormal;
+                backgroundThread.Start();
             }
         }
 
@@ -255,7 +256,7 @@ namespace EltaRia
                     myXmlDataDocument.XmlResolver = null;
 
                     Print.OutputMsg("Loading XML schema." + "\r\n");
-                    ParseSchema(myLoadSchema);
+                    ParseSchema(schemaPath);
 
                     Print.OutputMsg("Loading XML data. This may take a while. Please wait....." + "\r\n");
                     myXmlDataDocument.Load(xmlLoadFileName);
@@ -308,20 +309,20 @@ namespace EltaRia
             // This must be cleared before the thread ends, or later load and save requests are
             // ignored.
             bThreadRunning = false;
-            backGroundThread.Abort();
+            backgroundThread.Abort();
         }
 
         /// <summary>
         /// Reads the XSD into the document's DataSet. A failure is reported and signals OnFinished,
         /// but the caller still continues afterwards.
         /// </summary>
-        public void ParseSchema(string schema)
+        public void ParseSchema(string xsdPath)
         {
             System.IO.StreamReader xmlStream = null;
 
             try
             {
-                xmlStream = new System.IO.StreamReader(schema);
+                xmlStream = new System.IO.StreamReader(xsdPath);
                 myXmlDataDocument.DataSet.ReadXmlSchema(xmlStream);
             }
             catch (Exception ex)
@@ -347,8 +348,7 @@ namespace EltaRia
         {
             short[] buffer = new short[256];
 
-            DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables["SetupData"];
+            DataTable table = dataset.Tables["SetupData"];
 
             foreach (DataRow row in table.Rows) //read the setup data in there is only 1 row
             {
@@ -407,21 +407,20 @@ namespace EltaRia
             int loopSavedCount = 0;
             short[] buffer = new short[256];
 
-            DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables[Strings.CircuitData];
+            DataTable table = dataset.Tables[Strings.CircuitData];
 
             //Get the host port temperature units
             if (sensorModbus.GetModbusCoils(Comm.commPort, Comm.modbusAddress, 1, 4, 1, buffer))
             {
                 // Coil bit 0 of the read selects the host port units. This updates shared state in
-                // SensorModbus, which may affect how it scales values.
+                // SensorModbus. Helper's temperature conversions read it.
                 if ((buffer[0] & 1) != 0)
                 {
-                    SensorModbus.bHostPortModeUnits = tempUnits.DegreesC;
+                    SensorModbus.hostPortUnits = tempUnits.DegreesC;
                 }
                 else
                 {
-                    SensorModbus.bHostPortModeUnits = tempUnits.DegreesF;
+                    SensorModbus.hostPortUnits = tempUnits.DegreesF;
                 }
             }
 
@@ -429,14 +428,14 @@ namespace EltaRia
             buffer[0] = 0;
             // Register 59 is CircuitMapAccess. Writing 0 here and 1 at the end marks the span
             // during which circuits are being rewritten.
-            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
-            sensorModbus.SetDeviceCoil(Comm.commPort, (ushort)Comm.modbusAddress, 0, true);
+            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_SystemSetup.CircuitMapAccess, 1, buffer);
+            sensorModbus.SetDeviceCoil(Comm.commPort, Comm.modbusAddress, 0, true);
 
-            // itemTypeBuffer and scheduleTable are fresh for each row, so fields with no column
+            // circuitRecord and scheduleTable are fresh for each row, so fields with no column
             // are sent as 0.
             foreach (DataRow row in table.Rows)
             {
-                short[] itemTypeBuffer = new short[256];
+                short[] circuitRecord = new short[256];
                 short[] scheduleTable = new short[256];
                 short registerAddress = 0;
                 short circuitNumber = 0;
@@ -464,8 +463,8 @@ namespace EltaRia
                             // Keeps the relay number already in the low byte, since the columns
                             // may arrive in either order. The += works only because the high byte
                             // was just cleared.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] &= 0xFF;
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] += (short)(value << 8);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] &= 0xFF;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] += (short)(value << 8);
                             relayAddress = value;
                             // A device address of 0 marks an unused record, and the rest of the
                             // row is skipped.
@@ -482,8 +481,8 @@ namespace EltaRia
                             }
                             // A mask of -256 (0xFF00) keeps the device address in the high byte
                             // while the low byte is replaced.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] &= -256;
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] += (short)(value & 0xFF);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] &= -256;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress] += (short)(value & 0xFF);
                             relayNumber = value;
 
                             //each relay device holds 5 circuits
@@ -531,22 +530,22 @@ namespace EltaRia
                                     value = 3;
                                     break;
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] = value;
                             break;
 
                         case "ID":
                             // Without an ID, a default of "ID " plus the circuit number is used.
                             // For example, "ID 8" is padded with spaces to 40 characters.
-                            char[] itemChar = ("ID " + circuitNumber).PadRight(40, ' ').ToCharArray();
+                            char[] idChars = ("ID " + circuitNumber).PadRight(40, ' ').ToCharArray();
                             if (row[col] != DBNull.Value && (string)row[col] != "")
                             {
                                 // Longer IDs are cut to 40 characters by the loop below.
-                                itemChar = row[col].ToString().PadRight(40, ' ').ToCharArray();
+                                idChars = row[col].ToString().PadRight(40, ' ').ToCharArray();
                             }
                             for (k = 0; k < 40; k++)
                             {
                                 // Each character fills one whole register, as its UTF-16 code.
-                                itemTypeBuffer[k] = (short)itemChar[k];
+                                circuitRecord[k] = (short)idChars[k];
                             }
                             break;
 
@@ -559,7 +558,7 @@ namespace EltaRia
                             }
                             // Only the low 4 bits hold the mode, and a mask of -16 keeps the upper
                             // bits. Since the buffer is fresh, those upper bits are 0 here.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode] &= -16;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode] &= -16;
                             switch ((string)row[col])
                             {
                                 case "Unassigned":
@@ -567,7 +566,7 @@ namespace EltaRia
                                     // An unassigned circuit is forced disabled, whatever the
                                     // enable column said. This holds only if the enable column was
                                     // processed earlier in the row.
-                                    itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] = 0;
+                                    circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] = 0;
                                     break;
                                 case "HWAT":
                                     value = (short)RALNONOConstants.RALNONOControlModes.HWAT;
@@ -600,7 +599,7 @@ namespace EltaRia
                             // Unknown mode text leaves value at 0 and becomes mode 0. The schedule
                             // columns later check controlMode.
                             controlMode = (RALNONOConstants.RALNONOControlModes)value;
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode] += (short)(value & 0x0F);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode] += (short)(value & 0x0F);
                             break;
 
                         case "FailSafeEnable":
@@ -616,7 +615,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.FailSafeState] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.FailSafeState] = value;
                             break;
 
                         case "RTDAAddress":
@@ -632,8 +631,8 @@ namespace EltaRia
                             }
                             // The device address goes in the high byte, and the low byte is kept
                             // for the Number column.
-                            itemTypeBuffer[index] &= 0xFF;
-                            itemTypeBuffer[index] += (short)(value << 8);
+                            circuitRecord[index] &= 0xFF;
+                            circuitRecord[index] += (short)(value << 8);
                             break;
 
                         case "RTDANumber":
@@ -647,8 +646,8 @@ namespace EltaRia
                             }
                             // The number goes in the low byte, and the high byte is kept for the
                             // Address column.
-                            itemTypeBuffer[index] &= -256;
-                            itemTypeBuffer[index] += (short)(value & 0xFF);
+                            circuitRecord[index] &= -256;
+                            circuitRecord[index] += (short)(value & 0xFF);
                             break;
 
                         case "RTDATempMode":
@@ -681,7 +680,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[index] = value;
+                            circuitRecord[index] = value;
                             break;
 
                         case "MaintainTemp":
@@ -691,10 +690,10 @@ namespace EltaRia
                             if (row[col] != DBNull.Value)
                             {
                                 temperatureInt = Convert.ToInt32(row[col]);
-                                // Converts whole degrees in degreesMode to the controller's raw
-                                // form, which the defaults suggest is tenths of a degree F.
+                                // Converts whole degrees in degreesMode to the controller's tenths
+                                // of a degree in the host port's units.
                                 temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                                itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp] = (short)temperatureInt;
+                                circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp] = (short)temperatureInt;
                             }
                             break;
 
@@ -705,7 +704,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.EconomyTemp] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.EconomyTemp] = (short)temperatureInt;
                             break;
 
                         case "DeadBand":
@@ -717,7 +716,7 @@ namespace EltaRia
                             // The deadband is converted by its own helper because it is a
                             // difference, not an absolute temperature.
                             value = (short)Helper.ConvertDeadbandToRawTemp(value, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.Deadband] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.Deadband] = value;
                             break;
 
                         case "HighTempAlarm":
@@ -727,7 +726,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighTempAlarm] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighTempAlarm] = (short)temperatureInt;
                             break;
 
                         case "LowTempAlarm":
@@ -737,7 +736,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.LowTempAlarm] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.LowTempAlarm] = (short)temperatureInt;
                             break;
 
                         case "HighLimitCutOutEnable":
@@ -753,7 +752,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutEnable] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutEnable] = value;
                             break;
 
                         case "HighLimitCutOutTemp":
@@ -763,7 +762,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutTemp] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutTemp] = (short)temperatureInt;
                             break;
 
                         case "TemperatureAlarmFilter":
@@ -774,7 +773,7 @@ namespace EltaRia
                                 // reads this register back as UInt16.
                                 value = (short)Convert.ToUInt16(row[col]);
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.TemperatureAlarmFilter] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.TemperatureAlarmFilter] = value;
                             break;
 
                         case "GroundFaultCurrentAlarm":
@@ -785,7 +784,7 @@ namespace EltaRia
                             }
                             // Ground-fault currents are stored ×10. For example, 20 is stored as
                             // 200. The save path divides by 10.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultAlarm] = (short)(temperatureInt * 10);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultAlarm] = (short)(temperatureInt * 10);
                             break;
 
                         case "GroundFaultTripAlarm":
@@ -794,7 +793,7 @@ namespace EltaRia
                             {
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultTrip] = (short)(temperatureInt * 10);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultTrip] = (short)(temperatureInt * 10);
                             break;
 
                         case "PASCMinAmbientTemp":
@@ -805,7 +804,7 @@ namespace EltaRia
                             {
                                 temperatureInt = Convert.ToInt32(row[col]);
                                 temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                                itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp] = (short)temperatureInt;
+                                circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp] = (short)temperatureInt;
                             }
                             break;
 
@@ -826,7 +825,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MinPipeSize] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MinPipeSize] = value;
                             break;
 
                         case "PASCPowerAdjust":
@@ -835,7 +834,7 @@ namespace EltaRia
                             {
                                 value = Convert.ToInt16(row[col]);
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerAdjust] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerAdjust] = value;
                             break;
 
                         case "HWATCableType":
@@ -856,7 +855,7 @@ namespace EltaRia
                                 // turn "high" slots into "maintain".
                                 cableType = value;
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATCableType] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATCableType] = value;
                             break;
 
                         case "Voltage":
@@ -892,7 +891,7 @@ namespace EltaRia
                                 }
                                 // Unlike most fields, the register is written only when the column
                                 // is present.
-                                itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATVoltage] = value;
+                                circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATVoltage] = value;
                             }
                             break;
 
@@ -909,7 +908,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATPipeType] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATPipeType] = value;
                             break;
 
                         case "HWATAmbientTemp":
@@ -919,7 +918,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATAmbientTemp] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATAmbientTemp] = (short)temperatureInt;
                             break;
 
                         case "HWATPowerFactor":
@@ -928,7 +927,7 @@ namespace EltaRia
                             {
                                 value = Convert.ToInt16(row[col]);
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATPowerFactor] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATPowerFactor] = value;
                             break;
 
                         case "TempControl":
@@ -947,7 +946,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.TempControl] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.TempControl] = value;
                             break;
 
                         case "SetpointMode":
@@ -963,7 +962,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SetpointMode] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SetpointMode] = value;
                             break;
 
                         case "AmbientOverride":
@@ -973,7 +972,7 @@ namespace EltaRia
                                 temperatureInt = Convert.ToInt32(row[col]);
                             }
                             temperatureInt = Helper.ConvertToRawTemp(temperatureInt, degreesMode);
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.FloorHeatingAmbientOverride] = (short)temperatureInt;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.FloorHeatingAmbientOverride] = (short)temperatureInt;
                             break;
 
                         case "SnowIceControl":
@@ -995,7 +994,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SnowIceControlMode] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SnowIceControlMode] = value;
                             break;
 
                         case "PowerOffDelay":
@@ -1003,7 +1002,7 @@ namespace EltaRia
                             {
                                 value = Convert.ToInt16(row[col]);
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SnowIcePowerOffDelay] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SnowIcePowerOffDelay] = value;
                             break;
 
                         case "PowerCycleStartTimeHour":
@@ -1015,7 +1014,7 @@ namespace EltaRia
                                 value = Convert.ToInt16(row[col]);
                             }
                             // The hour goes in the high byte, and the low byte ends up clear here.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] = (short)(value << 8);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] = (short)(value << 8);
                             break;
 
                         case "PowerCycleStartTimeMinute":
@@ -1025,8 +1024,8 @@ namespace EltaRia
                             }
                             // The minute fills the low byte. This must come after the hour column,
                             // since the hour assignment overwrites the whole register.
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] &= -256;
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] += (short)(value & 0xFF);
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] &= -256;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] += (short)(value & 0xFF);
                             break;
 
                         case "PowerCycleTestInterval":
@@ -1049,7 +1048,7 @@ namespace EltaRia
                                         break;
                                 }
                             }
-                            itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleInterval] = value;
+                            circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleInterval] = value;
                             break;
 
                         case "ScheduleSunday":
@@ -1070,7 +1069,7 @@ namespace EltaRia
                                 if (!circuitWritten)
                                 {
                                     status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, registerAddress,
-                                        (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, itemTypeBuffer);
+                                        (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, circuitRecord);
                                     // A refused record is tried again, and finally below.
                                     if (status)
                                     {
@@ -1083,7 +1082,7 @@ namespace EltaRia
                                 scheduleTable[1] = (short)(DayOfWeek)Enum.Parse(typeof(DayOfWeek), col.ColumnName.Substring("Schedule".Length));
                                 SetSchedule(scheduleTable, (string)row[col], (short)controlMode, cableType);
                                 //circuit, day and 48 half hour entries
-                                status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 62000, 50, scheduleTable);
+                                status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_LoopHoldingRegister.ScheduleCircuit, 50, scheduleTable);
                             }
                             break;
                     }
@@ -1106,10 +1105,10 @@ namespace EltaRia
                         RALNONO_UIT_LoopHoldingRegister.RTDCAddress,
                         RALNONO_UIT_LoopHoldingRegister.RTDDAddress })
                     {
-                        if (Helper.HighByte((ushort)itemTypeBuffer[(int)address]) == 0
-                            || Helper.LowByte((ushort)itemTypeBuffer[(int)address]) == 0)
+                        if (Helper.HighByte((ushort)circuitRecord[(int)address]) == 0
+                            || Helper.LowByte((ushort)circuitRecord[(int)address]) == 0)
                         {
-                            itemTypeBuffer[(int)address] = 0;
+                            circuitRecord[(int)address] = 0;
                         }
                     }
 
@@ -1118,14 +1117,14 @@ namespace EltaRia
                     if (!circuitWritten)
                     {
                         status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, registerAddress,
-                            (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, itemTypeBuffer);
+                            (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, circuitRecord);
                     }
 
                     if (!status)
                     {
                         // Device address 100 is shown as a TM circuit, using relayNumber as an
                         // index into RALNONOConstants.TM.
-                        if (relayAddress != 100)
+                        if (relayAddress != Constants.TMDeviceNumber)
                         {
                             Print.OutputMsg("Circuit " + relayAddress + "-" + relayNumber + " Modbus write fail. Circuit transmit aborted.\r\n");
                         }
@@ -1137,13 +1136,13 @@ namespace EltaRia
                         // On failure the coil and register 59 are restored, as at the end, before
                         // the function returns.
                         XML.OnFinished(true);
-                        sensorModbus.SetDeviceCoil(Comm.commPort, (ushort)Comm.modbusAddress, 0, false);
+                        sensorModbus.SetDeviceCoil(Comm.commPort, Comm.modbusAddress, 0, false);
                         buffer[0] = 1;
-                        sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
+                        sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_SystemSetup.CircuitMapAccess, 1, buffer);
                         return;
                     }
 
-                    if (relayAddress != 100)
+                    if (relayAddress != Constants.TMDeviceNumber)
                     {
                         Print.OutputMsg("Circuit " + relayAddress + "-" + relayNumber + " Modbus write complete.\r\n");
                     }
@@ -1161,11 +1160,11 @@ namespace EltaRia
             // Completion is signalled before the mode indicators are reset.
             XML.OnFinished(false);
 
-            sensorModbus.SetDeviceCoil(Comm.commPort, (ushort)Comm.modbusAddress, 0, false);
+            sensorModbus.SetDeviceCoil(Comm.commPort, Comm.modbusAddress, 0, false);
 
             //turn XML mode indicator off
             buffer[0] = 1;
-            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
+            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_SystemSetup.CircuitMapAccess, 1, buffer);
         }
 
         /// <summary>
@@ -1177,11 +1176,10 @@ namespace EltaRia
         {
             char[] item = null;
             int m;
-            short temp = 0;
 
             if (str != String.Empty && str != "")    //has schedule 
             {
-                item = str.ToString().PadRight(48, 'M').ToCharArray();
+                item = str.PadRight(48, 'M').ToCharArray();
             }
             else            //default to maintained
             {
@@ -1195,8 +1193,7 @@ namespace EltaRia
 
             for (m = 0; m < 48; m++)
             {
-                temp = (short)item[m];
-                switch ((char)temp)
+                switch (item[m])
                 {
                     case '0':
                     case 'O':
@@ -1245,9 +1242,9 @@ namespace EltaRia
             {
                 xmlSaveFileName = xmlFileName;
                 bThreadRunning = true;
-                backGroundThread = new Thread(SaveRALNONO_UITXmlDocumentThread);
-                backGroundThread.Priority = ThreadPriority.BelowNormal;
-                backGroundThread.Start();
+                backgroundThread = new Thread(SaveRALNONO_UITXmlDocumentThread);
+                backgroundThread.Priority = ThreadPriority.BelowNormal;
+                backgroundThread.Start();
             }
         }
 
@@ -1271,7 +1268,7 @@ namespace EltaRia
                     myXmlDataDocument = new XmlDataDocument();
 
                     Print.OutputMsg("Loading XML schema." + "\r\n");
-                    ParseSchema(myLoadSchema);
+                    ParseSchema(schemaPath);
 
                     Print.OutputMsg("Saving XML data. This may take a while. Please wait....." + "\r\n");
 
@@ -1311,7 +1308,7 @@ namespace EltaRia
             TCPIPClient.CloseTCPIPPort();
 
             bThreadRunning = false;
-            backGroundThread.Abort();
+            backgroundThread.Abort();
         }
 
         /// <summary>
@@ -1323,8 +1320,7 @@ namespace EltaRia
             short[] buffer = new short[256];
 
             DataRow row;
-            DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables["SetupData"];
+            DataTable table = dataset.Tables["SetupData"];
 
             row = table.NewRow();
 
@@ -1339,8 +1335,7 @@ namespace EltaRia
             }
 
             //external stagger start
-            bool status = sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 3, 52, 1, buffer);
-            if (status)
+            if (sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 3, 52, 1, buffer))
             {
                 row["ExternalStaggerStart"] = buffer[0].ToString();
             }
@@ -1355,27 +1350,26 @@ namespace EltaRia
         /// </summary>
         private Boolean SaveLoopTable(DataSet dataset)
         {
-            DataTableCollection Tables = dataset.Tables;
-            DataTable table = Tables[Strings.CircuitData];
+            DataTable table = dataset.Tables[Strings.CircuitData];
 
             DataRow row;
             int i = 0;
             short[] buffer = new short[256];
-            short[] itemTypeBuffer = new short[256];
+            short[] circuitRecord = new short[256];
             short[] scheduleTable = new short[256];
 
             bool status = false;
-            short relayAddress = 0;
+            short packedRelayAddress = 0;
+            int relayAddress = 0;
             int relayNumber = 0;
-            int relay = 0;
             short controlMode = 0;
             int loopSavedCount = 0;
-            int nextCricuit = 1;
-            int loopsToRead = 0;
+            int circuitNumber = 1;
+            int lastCircuit = 0;
 
             //turn XML mode indicator on
             buffer[0] = 0;
-            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
+            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_SystemSetup.CircuitMapAccess, 1, buffer);
 
             //Read all the RALNONO-UIT loop status registers
             //step through them in packets of 10 circuits
@@ -1386,12 +1380,12 @@ namespace EltaRia
 
 
                 // This is the last circuit number of the current block, capped at 500.
-                loopsToRead = nextCricuit + 9;
-                Int32 received = 80;
-                if (loopsToRead > 500)
+                lastCircuit = circuitNumber + 9;
+                Int32 registerCount = 80;
+                if (lastCircuit > 500)
                 {
-                    loopsToRead = 500;  //check Temp Monitor circuits
-                    received = 40;
+                    lastCircuit = 500;  //check Temp Monitor circuits
+                    registerCount = 40;
                 }
 
                 //Get the host port temperature units
@@ -1400,27 +1394,27 @@ namespace EltaRia
                 {
                     if ((buffer[0] & 1) != 0)
                     {
-                        SensorModbus.bHostPortModeUnits = tempUnits.DegreesC;
+                        SensorModbus.hostPortUnits = tempUnits.DegreesC;
                     }
                     else
                     {
-                        SensorModbus.bHostPortModeUnits = tempUnits.DegreesF;
+                        SensorModbus.hostPortUnits = tempUnits.DegreesF;
                     }
                 }
 
                 status = sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 4,
-                    10000 + (i * 80), received, buffer);
+                    10000 + (i * 80), registerCount, buffer);
                 if (status)
                 {
-                    int beginLoop = nextCricuit / 5 + 1;
-                    int endLoop = loopsToRead / 5;
-                    if (loopsToRead == 500)
+                    int firstDevice = circuitNumber / 5 + 1;
+                    int lastDevice = lastCircuit / 5;
+                    if (lastCircuit == 500)
                     {
-                        Print.OutputMsg("Checking RALNONO-CRM Device Address " + beginLoop + " and Temp Monitor Circuits." + "\r\n");
+                        Print.OutputMsg("Checking RALNONO-CRM Device Address " + firstDevice + " and Temp Monitor Circuits." + "\r\n");
                     }
                     else
                     {
-                        Print.OutputMsg("Checking RALNONO-CRM Device Address " + beginLoop + " and " + endLoop + " ." + "\r\n");
+                        Print.OutputMsg("Checking RALNONO-CRM Device Address " + firstDevice + " and " + lastDevice + " ." + "\r\n");
                     }
 
                     for (int j = 0; j < 10; j++)
@@ -1430,56 +1424,49 @@ namespace EltaRia
                         {
                             //Read the circuit's holding registers
                             status = sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 3,
-                                LOOP_HOLDING_REGISTER_OFFSET + (nextCricuit - 1) * LOOP_HOLDING_REGISTER_REC_SIZE,
-                                (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, itemTypeBuffer);
+                                LOOP_HOLDING_REGISTER_OFFSET + (circuitNumber - 1) * LOOP_HOLDING_REGISTER_REC_SIZE,
+                                (int)RALNONO_UIT_LoopHoldingRegister.PacketSize, circuitRecord);
                             if (status)
                             {
                                 row = table.NewRow();
 
-                                // read the circuit table - USE THE SAVED STATUS
+                                packedRelayAddress = circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress];
+                                relayAddress = packedRelayAddress >> 8;
 
-                                relayAddress = itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RelayAddress];
-                                // Despite the variable names, relayNumber holds the device address
-                                // from the high byte, and relay holds the number from the low
-                                // byte.
-                                relayNumber = relayAddress >> 8;
+                                row["RelayAddress"] = relayAddress;
 
-                                row["RelayAddress"] = relayNumber;
-
-                                relay = relayAddress & 0xFF;
-                                row["RelayNumber"] = relay;
+                                relayNumber = packedRelayAddress & 0xFF;
+                                row["RelayNumber"] = relayNumber;
 
                                 // Only the low 2 bits are used, which gives the four enable states
                                 // 0 to 3.
-                                row["CircuitControl"] = Strings.CircuitControlList[(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] & 3)];
+                                row["CircuitControl"] = Strings.CircuitControlList[(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.CircuitEnable] & 3)];
 
-                                char[] itemChar = new char[40];
-                                String str;
+                                char[] idChars = new char[40];
 
                                 for (int k = 0; k < 40; k++)
                                 {
-                                    itemChar[k] = (char)itemTypeBuffer[k];
+                                    idChars[k] = (char)circuitRecord[k];
                                     // Control characters, including zero padding, become spaces,
                                     // so the ID stays printable.
-                                    if (itemChar[k] < ' ')
+                                    if (idChars[k] < ' ')
                                     {
-                                        itemChar[k] = ' ';
+                                        idChars[k] = ' ';
                                     }
                                 }
 
                                 //fill blank spaces
-                                str = new string(itemChar);
-                                row["ID"] = str.PadRight(40, ' ');
+                                row["ID"] = new string(idChars).PadRight(40, ' ');
 
                                 // This placeholder remains when the mode value matches none of the
                                 // cases below.
                                 row["ControlMode"] = "Unassigned";
-                                row["HighTempAlarm"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighTempAlarm], degreesMode);
-                                row["LowTempAlarm"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.LowTempAlarm], degreesMode);
+                                row["HighTempAlarm"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighTempAlarm], degreesMode);
+                                row["LowTempAlarm"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.LowTempAlarm], degreesMode);
 
-                                controlMode = itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode];
+                                controlMode = circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode];
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.ControlMode])
                                 {
                                     case (int)RALNONOConstants.RALNONOControlModes.Unassigned:
                                         row["ControlMode"] = "Unassigned";
@@ -1513,7 +1500,7 @@ namespace EltaRia
                                         break;
                                 }
 
-                                if (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.FailSafeState] == 0)
+                                if (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.FailSafeState] == 0)
                                 {
                                     row["FailSafeEnable"] = "Power Off";
                                 }
@@ -1522,11 +1509,11 @@ namespace EltaRia
                                     row["FailSafeEnable"] = "Power On";
                                 }
 
-                                row["MaintainTemp"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp], degreesMode);
-                                row["EconomyTemp"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.EconomyTemp], degreesMode);
-                                row["DeadBand"] = Helper.ConvertDeadbandToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.Deadband], degreesMode);
+                                row["MaintainTemp"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp], degreesMode);
+                                row["EconomyTemp"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.EconomyTemp], degreesMode);
+                                row["DeadBand"] = Helper.ConvertDeadbandToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.Deadband], degreesMode);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.TempControl])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.TempControl])
                                 {
                                     case (int)RALNONOConstants.ControlTypes.AMBIENTCONTROL:
                                         row["TempControl"] = "Ambient";
@@ -1541,10 +1528,10 @@ namespace EltaRia
 
                                 // Integer division reverses the ×10 scaling used on load. For
                                 // example, 205 is read back as 20.
-                                row["GroundFaultCurrentAlarm"] = ((itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultAlarm]) / 10);
-                                row["GroundFaultTripAlarm"] = ((itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultTrip]) / 10);
+                                row["GroundFaultCurrentAlarm"] = ((circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultAlarm]) / 10);
+                                row["GroundFaultTripAlarm"] = ((circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.GroundFaultTrip]) / 10);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MinPipeSize])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MinPipeSize])
                                 {
                                     case (int)RALNONOConstants.PASCMinPipeSizes.PASCPIPESIZEhalfinch:
                                         row["PASCMinPipeSize"] = "0.5 Inch";
@@ -1557,7 +1544,7 @@ namespace EltaRia
                                         break;
                                 }
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATVoltage])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATVoltage])
                                 {
                                     case (int)RALNONOConstants.Voltages.HWATVOLTAGE208:
                                         row["Voltage"] = "208V";
@@ -1585,10 +1572,10 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["PASCMinAmbientTemp"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp], degreesMode);
-                                row["PASCPowerAdjust"] = itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerAdjust];
+                                row["PASCMinAmbientTemp"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp], degreesMode);
+                                row["PASCPowerAdjust"] = circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerAdjust];
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATCableType])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATCableType])
                                 {
                                     case (int)RALNONOConstants.CableTypes.Y2:
                                         row["HWATCableType"] = "Y2";
@@ -1598,7 +1585,7 @@ namespace EltaRia
                                         break;
                                 }
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATPipeType])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATPipeType])
                                 {
                                     case (int)RALNONOConstants.HWATPipeTypes.HWATPIPEMETALLIC:
                                         row["HWATPipeType"] = "Metal";
@@ -1608,10 +1595,10 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["HWATAmbientTemp"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATAmbientTemp], degreesMode);
-                                row["HWATPowerFactor"] = itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HWATPowerFactor];
+                                row["HWATAmbientTemp"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATAmbientTemp], degreesMode);
+                                row["HWATPowerFactor"] = circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HWATPowerFactor];
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SetpointMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SetpointMode])
                                 {
                                     case (int)RALNONOConstants.Setpoints.CONSTANT:
                                         row["SetpointMode"] = "Constant";
@@ -1621,7 +1608,7 @@ namespace EltaRia
                                         break;
                                 }
 
-                                if (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutEnable] == 0)
+                                if (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutEnable] == 0)
                                 {
                                     row["HighLimitCutOutEnable"] = "Disable";
                                 }
@@ -1630,19 +1617,19 @@ namespace EltaRia
                                     row["HighLimitCutOutEnable"] = "Enable";
                                 }
 
-                                row["HighLimitCutOutTemp"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutTemp], degreesMode);
+                                row["HighLimitCutOutTemp"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.HighLimitCutOutTemp], degreesMode);
 
                                 // A raw value of -1 is saved as 65535, so the value survives the
                                 // unsigned parse on load.
-                                uint uintTemp = (UInt16)(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.TemperatureAlarmFilter] & 0xffff);    //needed to prevent negative value
+                                uint uintTemp = (UInt16)(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.TemperatureAlarmFilter] & 0xffff);    //needed to prevent negative value
                                 row["TemperatureAlarmFilter"] = uintTemp;
 
                                 // An arithmetic shift of a negative packed value gives a negative
                                 // address.
-                                row["RTDAAddress"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDAAddress] >> 8);
-                                row["RTDANumber"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDAAddress] & 0xFF);
+                                row["RTDAAddress"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDAAddress] >> 8);
+                                row["RTDANumber"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDAAddress] & 0xFF);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDAMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDAMode])
                                 {
                                     case (int)RALNONOConstants.RTDTempModes.RTD_AMBIENT_CONTROL:
                                         row["RTDATempMode"] = "Ambient Control";
@@ -1665,10 +1652,10 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["RTDBAddress"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDBAddress] >> 8);
-                                row["RTDBNumber"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDBAddress] & 0xFF);
+                                row["RTDBAddress"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDBAddress] >> 8);
+                                row["RTDBNumber"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDBAddress] & 0xFF);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDBMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDBMode])
                                 {
                                     case (int)RALNONOConstants.RTDTempModes.RTD_AMBIENT_CONTROL:
                                         row["RTDBTempMode"] = "Ambient Control";
@@ -1691,10 +1678,10 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["RTDCAddress"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDCAddress] >> 8);
-                                row["RTDCNumber"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDCAddress] & 0xFF);
+                                row["RTDCAddress"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDCAddress] >> 8);
+                                row["RTDCNumber"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDCAddress] & 0xFF);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDCMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDCMode])
                                 {
                                     case (int)RALNONOConstants.RTDTempModes.RTD_AMBIENT_CONTROL:
                                         row["RTDCTempMode"] = "Ambient Control";
@@ -1717,10 +1704,10 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["RTDDAddress"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDDAddress] >> 8);
-                                row["RTDDNumber"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDDAddress] & 0xFF);
+                                row["RTDDAddress"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDDAddress] >> 8);
+                                row["RTDDNumber"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDDAddress] & 0xFF);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.RTDDMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.RTDDMode])
                                 {
                                     case (int)RALNONOConstants.RTDTempModes.RTD_AMBIENT_CONTROL:
                                         row["RTDDTempMode"] = "Ambient Control";
@@ -1743,9 +1730,9 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["AmbientOverride"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.FloorHeatingAmbientOverride], degreesMode);
+                                row["AmbientOverride"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.FloorHeatingAmbientOverride], degreesMode);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SnowIceControlMode])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SnowIceControlMode])
                                 {
                                     case (int)RALNONOConstants.SnowModes.EXTERNALDEVICE:
                                         row["SnowIceControl"] = "External Device";
@@ -1765,12 +1752,12 @@ namespace EltaRia
                                         break;
                                 }
 
-                                row["PowerOffDelay"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.SnowIcePowerOffDelay]);
+                                row["PowerOffDelay"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.SnowIcePowerOffDelay]);
 
-                                row["PowerCycleStartTimeHour"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] >> 8);
-                                row["PowerCycleStartTimeMinute"] = (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] & 0xFF);
+                                row["PowerCycleStartTimeHour"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] >> 8);
+                                row["PowerCycleStartTimeMinute"] = (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleStart] & 0xFF);
 
-                                switch (itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleInterval])
+                                switch (circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.PowerCycleInterval])
                                 {
                                     case (int)RALNONOConstants.PowerCyclePeriods.NONE:
                                         row["PowerCycleTestInterval"] = "Never";
@@ -1790,8 +1777,8 @@ namespace EltaRia
                                 // registers as its ambient control range.
                                 if (controlMode == (short)RALNONOConstants.RALNONOControlModes.RoofNGutter)
                                 {
-                                    row["AmbientControlRangeMin"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp], degreesMode);
-                                    row["AmbientControlRangeMax"] = Helper.ConvertToIntegerTemp(itemTypeBuffer[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp], degreesMode);
+                                    row["AmbientControlRangeMin"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MinAmbientTemp], degreesMode);
+                                    row["AmbientControlRangeMax"] = Helper.ConvertToIntegerTemp(circuitRecord[(int)RALNONO_UIT_LoopHoldingRegister.MaintainTemp], degreesMode);
                                 }
 
                                 // Empty schedules are written for every circuit. On load, an empty
@@ -1812,8 +1799,8 @@ namespace EltaRia
                                     case (short)RALNONOConstants.RALNONOControlModes.FloorHeating:
                                     case (short)RALNONOConstants.RALNONOControlModes.GreasyWaste:
                                         //need to select circuit ID before reading schedule data
-                                        scheduleTable[0] = (short)nextCricuit;
-                                        status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 62000, 1, scheduleTable);
+                                        scheduleTable[0] = (short)circuitNumber;
+                                        status = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_LoopHoldingRegister.ScheduleCircuit, 1, scheduleTable);
                                         if (status)
                                         {
                                             row["ScheduleSunday"] = GetScheduleData(DayOfWeek.Sunday);
@@ -1829,30 +1816,30 @@ namespace EltaRia
 
                                 table.Rows.Add(row);
 
-                                if (relayNumber != 100)
+                                if (relayAddress != Constants.TMDeviceNumber)
                                 {
-                                    Print.OutputMsg("Circuit " + relayNumber + "-" + relay + " saved.\r\n");
+                                    Print.OutputMsg("Circuit " + relayAddress + "-" + relayNumber + " saved.\r\n");
                                 }
                                 else
                                 {
-                                    Print.OutputMsg("TM-" + RALNONOConstants.TM[relay].ToString() + " saved.\r\n");
+                                    Print.OutputMsg("TM-" + RALNONOConstants.TM[relayNumber].ToString() + " saved.\r\n");
                                 }
 
                                 loopSavedCount++;
                             }
                             else
                             {
-                                Print.OutputMsg("Could not read Circuit " + relayNumber + "-" + relay + " Data. Circuit data save aborted.\r\n");
+                                Print.OutputMsg("Could not read Circuit " + relayAddress + "-" + relayNumber + " Data. Circuit data save aborted.\r\n");
                                 return true;
                             }
                         }
 
                         // The counter advances for every circuit in the block, whether or not it
                         // is enabled, which keeps it aligned with the status registers.
-                        nextCricuit++;
+                        circuitNumber++;
                         Thread.Sleep(0);
 
-                        if (nextCricuit > 500)
+                        if (circuitNumber > 500)
                         {
                             break;
                         }
@@ -1869,7 +1856,7 @@ namespace EltaRia
 
             //turn XML mode indicator off
             buffer[0] = 1;
-            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 59, 1, buffer);
+            sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_SystemSetup.CircuitMapAccess, 1, buffer);
 
             return false;
         }
@@ -1880,21 +1867,21 @@ namespace EltaRia
         /// </summary>
         private string GetScheduleData(DayOfWeek day)
         {
-            short[] itemTypeBuffer = new short[256];
+            short[] scheduleBuffer = new short[256];
 
             string schedStr = null;
 
-            itemTypeBuffer[0] = (short)day;
-            Boolean validData = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, 62001, 1, itemTypeBuffer);
+            scheduleBuffer[0] = (short)day;
+            Boolean validData = sensorModbus.SetDeviceHoldingRegisters(Comm.commPort, Comm.modbusAddress, (int)RALNONO_UIT_LoopHoldingRegister.ScheduleDay, 1, scheduleBuffer);
 
             if (validData)
             {
-                validData = sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 3, 62002, 48, itemTypeBuffer);
+                validData = sensorModbus.GetModbusRegisters(Comm.commPort, Comm.modbusAddress, 3, (int)RALNONO_UIT_LoopHoldingRegister.ScheduleData, 48, scheduleBuffer);
                 if (validData)
                 {
                     for (int i = 0; i < 48; i++)
                     {
-                        switch (itemTypeBuffer[i])
+                        switch (scheduleBuffer[i])
                         {
                             case 0:     //off
                                 schedStr += 'O';

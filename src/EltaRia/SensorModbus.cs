@@ -17,7 +17,7 @@ namespace EltaRia
         private const int RETRY_CNT = 3;
 
         public static bool bModbusScan;
-        public static tempUnits bHostPortModeUnits;
+        public static tempUnits hostPortUnits;
         public static bool bTcpIpThreadAborted;
         public static bool systemCommAlarmStatus;
  
@@ -38,10 +38,10 @@ namespace EltaRia
       	/// in place, so an undersized array is not resized here.
       	/// </summary>
       	[DllImport("commdll.dll", CharSet=CharSet.Auto)]
-        public static extern bool GetPortModbusRegisters(UInt16 cModbusAddr, UInt16 cType, UInt16 wAddr, UInt16 wQuantity, [In, Out] Int16[] ipResult);
+        public static extern bool GetPortModbusRegisters(UInt16 cModbusAddr, UInt16 function, UInt16 wAddr, UInt16 wQuantity, [In, Out] Int16[] ipResult);
 
       	[DllImport("commdll.dll", CharSet=CharSet.Auto)]
-        public static extern bool GetPortModbusCoils(UInt16 cModbusAddr, UInt16 cType, UInt16 wAddr, UInt16 wQuantity, [In, Out] Int16[] ipResult);
+        public static extern bool GetPortModbusCoils(UInt16 cModbusAddr, UInt16 function, UInt16 wAddr, UInt16 wQuantity, [In, Out] Int16[] ipResult);
 
       	[DllImport("commdll.dll", CharSet=CharSet.Auto)]
         public static extern bool SetPortModbusRegister(UInt16 cModbusAddr, UInt16 offset, Int16 data);
@@ -67,7 +67,7 @@ namespace EltaRia
         /// Holds the code from the most recent call only; each Set/Get method resets it to 0 first,
         /// so 0 after a false return means no protocol error was reported.
         /// </summary>
-        public static int GetlastModbusError()
+        public static int GetLastModbusError()
         {
             return lastModbusError;
         }
@@ -135,7 +135,7 @@ namespace EltaRia
                     case comPort.Ethernet:
                         // 16 is the Modbus "write multiple registers" function code, matching
                         // SetPortModbusRegisters on the serial path.
-                        status = TCPIPClient.sendTCPIPPAcket(16, addr, offset, length, outData);
+                        status = TCPIPClient.SendTCPIPPacket(16, addr, offset, length, outData);
                         if (!status)
                         {
                             lastModbusError = TCPIPClient.GetLastTCPIPModbusError();
@@ -191,14 +191,14 @@ namespace EltaRia
         {
             // A single-element array so the same packet sender that takes an Int16 buffer can
             // carry one coil value.
-            Int16[] write_value = new Int16[1];
+            Int16[] coilValue = new Int16[1];
             // -256 as Int16 is 0xFF00, the value Modbus function 0x05 uses to switch a coil on;
             // 0x0000 switches it off.
             if (state)
-                write_value[0] = -256;
+                coilValue[0] = -256;
             else
-                write_value[0] = 0;
-            bool comm_status = false;
+                coilValue[0] = 0;
+            bool status = false;
             lastModbusError = 0;
             for (int retryCnt = 0; retryCnt < RETRY_CNT; retryCnt++)
             {
@@ -207,8 +207,8 @@ namespace EltaRia
                     case comPort.Ethernet:
                         // 0x05 is the Modbus "write single coil" function code, with a quantity of
                         // 1.
-                        comm_status = TCPIPClient.sendTCPIPPAcket(0x05, addr, offset, 1, write_value);
-                        if (!comm_status)
+                        status = TCPIPClient.SendTCPIPPacket(0x05, addr, offset, 1, coilValue);
+                        if (!status)
                         {
                             lastModbusError = TCPIPClient.GetLastTCPIPModbusError();
                             PrintLastError(lastModbusError);
@@ -217,8 +217,8 @@ namespace EltaRia
                         }
                         break;
                     default:
-                        comm_status = SetPortModbusCoil((UInt16)addr, (UInt16)offset, write_value[0]);
-                        if (!comm_status)
+                        status = SetPortModbusCoil((UInt16)addr, (UInt16)offset, coilValue[0]);
+                        if (!status)
                         {
                             lastModbusError = GetLastPortModbusError();
                             PrintLastError(lastModbusError);
@@ -228,13 +228,13 @@ namespace EltaRia
                         break;
                 }
                 System.Threading.Thread.Sleep(0);
-                if (comm_status == true)   // stop trying if we succeeded
+                if (status == true)   // stop trying if we succeeded
                     break;
 
                 Print.OutputMsg("Comm Timeout: Retrying...\r\n");
             }
 
-            return comm_status;
+            return status;
         }
         /// <summary>
         /// This function will send modbus command to gat the register values in the given modbus device. 
@@ -242,11 +242,12 @@ namespace EltaRia
         /// </summary>
         /// <param name="port">which port to use? Ethernet or COM-ports.</param>
         /// <param name="addr">what is the Modbus deivce address?</param>
-        /// <param name="type">Type could be Input Register(0x04), Holding Register(0x03), etc.</param>        /// <param name="offset">what is the starting Modbus register address?</param>
+        /// <param name="function">Type could be Input Register(0x04), Holding Register(0x03), etc.</param>
+        /// <param name="offset">what is the starting Modbus register address?</param>
         /// <param name="length">how many registers should be set?</param>
         /// <param name="data">data[] will get the register values</param>
         /// <returns></returns>
-        public bool GetModbusRegisters(comPort port, int addr, int type, int offset, int length, Int16[] data)
+        public bool GetModbusRegisters(comPort port, int addr, int function, int offset, int length, Int16[] data)
         {
             bool status = false;
 
@@ -258,7 +259,7 @@ namespace EltaRia
                     case comPort.Ethernet:
                         // On success the reply values are written into data, which the caller must
                         // size for length registers.
-                        status = TCPIPClient.sendTCPIPPAcket(type, addr, offset, length, data);
+                        status = TCPIPClient.SendTCPIPPacket(function, addr, offset, length, data);
                         if (!status)
                         {
                             lastModbusError = TCPIPClient.GetLastTCPIPModbusError();
@@ -268,7 +269,7 @@ namespace EltaRia
                         }
                         break;
                     default:
-                        status = GetPortModbusRegisters((UInt16)addr, (UInt16)type, (UInt16)offset, (UInt16)length, data);
+                        status = GetPortModbusRegisters((UInt16)addr, (UInt16)function, (UInt16)offset, (UInt16)length, data);
                         if (!status)
                         {
                             lastModbusError = GetLastPortModbusError();
@@ -294,12 +295,12 @@ namespace EltaRia
         /// </summary>
         /// <param name="port">which port to use? Ethernet or COM-ports.</param>
         /// <param name="addr">what is the Modbus deivce address?</param>
-        /// <param name="type">Modbus function code of the read.</param>
+        /// <param name="function">Modbus function code of the read.</param>
         /// <param name="offset">what is the starting Modbus register address?</param>
         /// <param name="length">how many registers should be set?</param>
         /// <param name="data">data[] will get the register values</param>
         /// <returns></returns>
-        public bool GetModbusCoils(comPort port, int addr, int type, int offset, int length, Int16[] data)
+        public bool GetModbusCoils(comPort port, int addr, int function, int offset, int length, Int16[] data)
         {
             bool status = false;
 
@@ -309,7 +310,7 @@ namespace EltaRia
                 switch (port)
                 {
                     case comPort.Ethernet:
-                        status = TCPIPClient.sendTCPIPPAcket(type, addr, offset, length, data);
+                        status = TCPIPClient.SendTCPIPPacket(function, addr, offset, length, data);
                         if (!status)
                         {
                             lastModbusError = TCPIPClient.GetLastTCPIPModbusError();
@@ -319,7 +320,7 @@ namespace EltaRia
                         }
                         break;
                     default:
-                        status = GetPortModbusCoils((UInt16)addr, (UInt16)type, (UInt16)offset, (UInt16)length, data);
+                        status = GetPortModbusCoils((UInt16)addr, (UInt16)function, (UInt16)offset, (UInt16)length, data);
                         if (!status)
                         {
                              lastModbusError = GetLastPortModbusError();

@@ -53,7 +53,7 @@ namespace EltaRia
         /// Functions 1, 3 and 4 read length values into data (one coil per element for 1);
         /// 5 writes data[0] to a coil, 16 writes length registers from data.
         /// </summary>
-        public static bool sendTCPIPPAcket(int function, int unit, int offset, int length, Int16[] data)
+        public static bool SendTCPIPPacket(int function, int unit, int offset, int length, Int16[] data)
         {
             _LastError = 0;
             try

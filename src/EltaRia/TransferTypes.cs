@@ -10,7 +10,7 @@ namespace EltaRia
 
 
     /// <summary>
-    /// Selects the unit for temperatures on the host port; see SensorModbus.bHostPortModeUnits.
+    /// Selects the unit for temperatures on the host port; see SensorModbus.hostPortUnits.
     /// </summary>
     public enum tempUnits
     {
